@@ -1,0 +1,29 @@
+namespace torvatra.Main
+{
+	using FairyGUI;
+	using FairyGUI.Utils;
+
+	public class con_main_ban_time_03 : GComponent
+	{
+		public GTextField m_font_time_01;
+		public GTextField m_font_time_02;
+		public const string URL = "ui://a3dspugobei026";
+
+		public con_main_ban_time_03()
+		{
+		}
+
+		public static con_main_ban_time_03 CreateInstance()
+		{
+			return (con_main_ban_time_03)UIPackage.CreateObject("Main", "main_ban_time_03");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_font_time_01 = (GTextField)GetChildAt(1);
+			m_font_time_02 = (GTextField)GetChildAt(2);
+		}
+	}
+}

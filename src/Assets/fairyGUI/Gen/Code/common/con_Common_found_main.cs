@@ -1,0 +1,29 @@
+namespace torvatra.Common {
+    using FairyGUI;
+    using FairyGUI.Utils;
+    using DG.Tweening;
+	using ActionEvents;
+
+	public class con_common_found_main : GComponent
+	{
+		public con_common_found_main1 m_common_found_main1;
+		public Transition m_OpenPanel;
+		public Transition m_ClosePanel;
+
+		public const string URL = "ui://1qrcobkopaj327";
+
+		public static con_common_found_main CreateInstance()
+		{
+			return (con_common_found_main)UIPackage.CreateObject("Common","common_found_main");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_common_found_main1 = (con_common_found_main1)GetChildAt(0);
+			m_OpenPanel = GetTransitionAt(0);
+			m_ClosePanel = GetTransitionAt(1);
+		}
+	}
+}

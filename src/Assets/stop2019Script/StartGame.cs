@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class StartGame : MonoBehaviour {
+
+	void Start () {
+        BindAll.bindAll();
+	}
+}

@@ -1,0 +1,31 @@
+namespace torvatra.Common
+{
+	using FairyGUI;
+	using FairyGUI.Utils;
+	using UnityEngine;
+
+	public class con_common_name_main : GComponent
+	{
+		public con_common_name_main1 m_common_name_main1;
+		public Transition m_OpenPanel;
+		public Transition m_ClosePanel;
+		public const string URL = "ui://1qrcobkojig21z";
+
+		public con_common_name_main()
+		{
+		}
+
+		public static con_common_name_main CreateInstance()
+		{
+			return (con_common_name_main) UIPackage.CreateObject("Common", "common_name_main");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+			this.m_common_name_main1 = (con_common_name_main1) base.GetChildAt(0);
+			this.m_OpenPanel = base.GetTransitionAt(0);
+			this.m_ClosePanel = base.GetTransitionAt(1);
+		}
+	}
+}

@@ -1,0 +1,5 @@
+struct FacePrefsInformation {
+
+    public int id;
+    public int count;
+}

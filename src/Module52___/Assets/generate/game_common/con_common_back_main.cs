@@ -1,0 +1,29 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+
+namespace torvatra.Common
+{
+    public class con_common_back_main : GComponent
+    {
+        public Controller m_c1;
+        public con_common_back_main1 m_common_back_main1;
+        public Transition m_OpenPanel;
+        public Transition m_ClosePanel;
+        public const string URL = "ui://1qrcobkohxty2b";
+        public static con_common_back_main CreateInstance()
+        {
+            return (con_common_back_main)UIPackage.CreateObject("Common", "common_back_main");
+        }
+        public override void ConstructFromXML(XML xml)
+
+        {
+            base.ConstructFromXML(xml);
+            m_c1 = GetControllerAt(0);
+            m_common_back_main1 = (con_common_back_main1)GetChildAt(0);
+            m_OpenPanel = GetTransitionAt(0);
+            m_ClosePanel = GetTransitionAt(1);
+
+        }
+    }
+}

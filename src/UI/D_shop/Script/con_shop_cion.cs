@@ -1,0 +1,42 @@
+using FairyGUI;
+using FairyGUI.Utils;
+using UnityEngine;
+
+namespace torvatra.D_shop
+{
+	public class con_shop_cion : GComponent
+	{
+		public Controller m_c1;
+		public GImage m_shop_ban_01;
+		public GLoader m_zzq_cion;
+		public GImage m_shop_diban;
+		public GTextField m_font_num_01;
+		public GTextField m_font_num_02;
+		public GImage m_shop_line;
+		public GButton m_common_button_06;
+		public GImage m_shop_cx;
+		public Transition m_t0;
+		public const string URL = "ui://zebwmy9rjsmsl";
+
+		public static con_shop_cion CreateInstance()
+		{
+			return (con_shop_cion)UIPackage.CreateObject("D_shop", "shop_cion");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_c1 = GetControllerAt(0);
+			m_shop_ban_01 = (GImage)GetChildAt(0);
+			m_zzq_cion = (GLoader)GetChildAt(2);
+			m_shop_diban = (GImage)GetChildAt(3);
+			m_font_num_01 = (GTextField)GetChildAt(4);
+			m_font_num_02 = (GTextField)GetChildAt(5);
+			m_shop_line = (GImage)GetChildAt(6);
+			m_common_button_06 = (GButton)GetChildAt(7);
+			m_shop_cx = (GImage)GetChildAt(8);
+			m_t0 = GetTransitionAt(0);
+		}
+	}
+}

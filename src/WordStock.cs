@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class s_iap : WordStock
+{
+
+}

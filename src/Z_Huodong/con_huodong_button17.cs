@@ -1,0 +1,20 @@
+namespace torvatra.Z_Huodong
+{
+	public class con_huodong_button17:FairyGUI.GButton
+	{
+		public FairyGUI.GTextField m_font_01;
+		public const string URL = "ui://sojrsrsynuvn2i";
+	
+		public static con_huodong_button17 CreateInstance()
+		{
+			return (con_huodong_button17)FairyGUI.UIPackage.CreateObject("Z_Huodong","huodong_button17");
+		}
+	
+		public override void ConstructFromXML(FairyGUI.Utils.XML xml)
+		{
+			base.ConstructFromXML(xml);
+			
+			m_font_01 = (FairyGUI.GTextField)this.GetChildAt(2);
+		}
+	}
+}

@@ -1,0 +1,24 @@
+using FairyGUI;
+using FairyGUI.Utils;
+
+namespace torvatra.Common
+{
+    public class con_common_button_17 : GButton
+    {
+        public GTextField m_font;
+
+        public const string URL = "ui://1qrcobkosdun4l";
+
+        public static con_common_button_17 CreateInstance()
+        {
+            return (con_common_button_17)UIPackage.CreateObject("Common", "common_button_17");
+        }
+
+        public override void ConstructFromXML(XML xml)
+        {
+            base.ConstructFromXML(xml);
+
+            m_font = (GTextField)GetChildAt(2);
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using FairyGUI;
+using FairyGUI.Utils;
+
+namespace torvatra.Common
+{
+    public class con_common_button_sma02 : GButton
+    {
+        public GTextField m_font_button_01;
+
+        public const string URL = "ui://1qrcobkollzq69";
+
+        public static con_common_button_sma02 CreateInstance()
+        {
+            return (con_common_button_sma02)UIPackage.CreateObject("Common", "common_button_sma02");
+        }
+
+        public override void ConstructFromXML(XML xml)
+        {
+            base.ConstructFromXML(xml);
+
+            m_font_button_01 = (GTextField)GetChildAt(2);
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using FairyGUI;
+using FairyGUI.Utils;
+
+namespace torvatra.Common
+{
+    public class con_common_buzu_main : GComponent
+    {
+        public con_common_buzu_main1 m_common_buzu_main1;
+        public Transition m_OpenPanel;
+        public Transition m_ClosePanel;
+
+        public const string URL = "ui://1qrcobkothby3i";
+
+        public static con_common_buzu_main CreateInstance()
+        {
+            return (con_common_buzu_main)UIPackage.CreateObject("Common", "common_buzu_main");
+        }
+
+        public override void ConstructFromXML(XML xml)
+        {
+            base.ConstructFromXML(xml);
+
+            m_common_buzu_main1 = (con_common_buzu_main1)GetChildAt(0);
+            m_OpenPanel = GetTransitionAt(0);
+            m_ClosePanel = GetTransitionAt(1);
+        }
+    }
+}

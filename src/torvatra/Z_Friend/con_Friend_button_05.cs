@@ -1,0 +1,27 @@
+using FairyGUI;
+using FairyGUI.Utils;
+
+namespace torvatra.Z_Friend
+{
+	public class con_Friend_button_05 : GButton
+	{
+		public GTextField m_font;
+		public const string URL = "ui://wjguj4648t0c18";
+
+		public con_Friend_button_05()
+		{
+		}
+
+		public static con_Friend_button_05 CreateInstance()
+		{
+			return (con_Friend_button_05)UIPackage.CreateObject("Z_Friend", "Friend_button_05");
+		}
+
+		public override void ConstructFromXML(XML xml)
+		{
+			base.ConstructFromXML(xml);
+
+			m_font = (GTextField)GetChildAt(2);
+		}
+	}
+}
