@@ -59,14 +59,18 @@ public enum EffectType
 [Serializable]
 public enum enInGamePlayerState
 {
+    undefinition = -1,
+    none = undefinition,
     wait = 0,
     hide = 1,
     find = 2,
+    playerStateModuleEnd = 3,
 }
 
 [Serializable]
 public enum enRoomState
 {
+    undefinition = -1,
     wait = 0,
     ready = 1,
     hide = 2,
@@ -88,6 +92,7 @@ public enum GamingCommondUI
 [Serializable]
 public enum GameModel
 {
+    None = -1,
     Teach = 0,
     Normal = 1,
     Arena = 2,
@@ -95,14 +100,15 @@ public enum GameModel
     Zombie = 4,
     Boss = 5,
     Team = 6,
-}
-
-public enum SignItemType
-{
-    NOGET = 0, //未领取
-    GET = 1,  //已领取
-    REPAIR = 2, //已补签
-    NEEDREPAIR = 3, //需要补签    
+    Defaults = 7,
+    Other = 8,
+    Free = 9,
+    Trial = 10,
+    Hunter_Battle = 11,
+    DOUBLE_SOLO = 12,
+    THREE_SOLO = 13,
+    FOUR_SOLO = 14,
+    SIX_SOLO = 15,
 }
 
 public enum PromptType
@@ -124,12 +130,6 @@ public enum UnlockType
     tbe = 5,
     lv = 6,
     medal = 7,
-}
-
-public enum GiftType
-{
-    first = 0,
-    superValueGift = 1,
 }
 
 public enum ShopType
@@ -167,4 +167,17 @@ public enum Gender {
     UNKNOW=0,
     MALE=1,
     FEMALE=2
+}
+
+public enum ActivityEventType
+{
+    GetActivity = 0,
+}
+
+/// <summary>
+/// 模型材质类型 (RenderImage.LoadModel 的 int 参数)
+/// </summary>
+public static class Material_Type
+{
+    public const int un理图 = 1;
 }

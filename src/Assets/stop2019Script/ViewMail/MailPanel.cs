@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using FairyGUI;
 using torvatra.Z_mail;
 using torvatra.Z_Huodong;
-using torvatra.C_Kabao;
+using torvatra.C_kabao;
 
 public class MailPanel : BasePanelManager
 {

@@ -1,21 +1,6 @@
 using System;
 
 /// <summary>
-/// Prompt window type
-/// </summary>
-public enum PromptType
-{
-    /// <summary> Insufficient gold coins </summary>
-    lackOfGold,
-
-    /// <summary> Insufficient diamond </ summary>
-    lackOfDiamond,
-
-    /// <summary> Text prompt </ summary>
-    textPrompt,
-}
-
-/// <summary>
 /// Prompt information
 /// </summary>
 public class PromptInformation

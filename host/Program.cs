@@ -1,0 +1,133 @@
+// The host: starts the servers stand-in, plays the game's scenes from Launch, then reads commands
+// (tap PATH, type PATH TEXT, wait SECONDS, screen, restart) from standard input and prints what the screens show.
+using System;
+using System.IO;
+using System.Text;
+using FairyGUI;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        Console.OutputEncoding = Encoding.UTF8;
+        Application.persistentDataPath = args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "hideseek-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Application.persistentDataPath);
+
+        GameScenes.Register();
+        SceneManager.LoadScene("Launch");
+        Engine.Step();
+
+        string l_line;
+        while ((l_line = Console.ReadLine()) != null)
+        {
+            l_line = l_line.Trim();
+            if (l_line.Length == 0 || l_line.StartsWith("#"))
+            {
+                continue;
+            }
+            Console.WriteLine("> " + l_line);
+            Run(l_line);
+        }
+    }
+
+    private static void Run(string p_line)
+    {
+        string[] l_words = p_line.Split(' ', 3);
+        switch (l_words[0])
+        {
+            case "wait":
+                Engine.Run(float.Parse(l_words[1], System.Globalization.CultureInfo.InvariantCulture));
+                break;
+            case "screen":
+                Print(GRoot.inst, 0);
+                break;
+            case "restart":
+                SceneManager.LoadScene("Launch");
+                Engine.Step();
+                break;
+            case "tap":
+            case "type":
+                GObject l_obj = Find(l_words[1]);
+                if (l_obj == null)
+                {
+                    Console.WriteLine("no object " + l_words[1]);
+                }
+                else if (l_words[0] == "tap")
+                {
+                    l_obj.onClick.Call();
+                }
+                else
+                {
+                    l_obj.text = l_words.Length > 2 ? l_words[2] : string.Empty;
+                }
+                Engine.Step();
+                break;
+            default:
+                Console.WriteLine("commands: tap PATH | type PATH TEXT | wait SECONDS | screen | restart");
+                break;
+        }
+    }
+
+    /// <summary> Child names from GRoot joined by '/'; only visible objects are found. </summary>
+    public static GObject Find(string p_path)
+    {
+        GObject l_obj = GRoot.inst;
+        foreach (string l_name in p_path.Split('/'))
+        {
+            GComponent l_com = l_obj as GComponent;
+            l_obj = null;
+            for (int i = l_com == null ? 0 : l_com.numChildren - 1; l_com != null && i >= 0; i--)
+            {
+                GObject l_child = l_com.GetChildAt(i);
+                if (l_child.name == l_name && l_child.visible)
+                {
+                    l_obj = l_child;
+                    break;
+                }
+            }
+            if (l_obj == null)
+            {
+                return null;
+            }
+        }
+        return l_obj;
+    }
+
+    /// <summary> The visible tree: kind, name, text, controller pages. </summary>
+    public static void Print(GObject p_obj, int p_depth)
+    {
+        if (!p_obj.visible)
+        {
+            return;
+        }
+        StringBuilder l_sb = new StringBuilder();
+        l_sb.Append(' ', p_depth * 2).Append(p_obj.GetType().Name).Append(' ').Append(p_obj.name);
+        if (!string.IsNullOrEmpty(p_obj.text))
+        {
+            l_sb.Append(" \"").Append(p_obj.text).Append('"');
+        }
+        if (p_obj.grayed)
+        {
+            l_sb.Append(" grayed");
+        }
+        if (!p_obj.touchable)
+        {
+            l_sb.Append(" untouchable");
+        }
+        GComponent l_com = p_obj as GComponent;
+        if (l_com != null)
+        {
+            foreach (Controller l_controller in l_com.Controllers)
+            {
+                l_sb.Append(' ').Append(l_controller.name).Append('=').Append(l_controller.selectedPage);
+            }
+        }
+        Console.WriteLine(l_sb.ToString());
+        for (int i = 0; l_com != null && i < l_com.numChildren; i++)
+        {
+            Print(l_com.GetChildAt(i), p_depth + 1);
+        }
+    }
+}
