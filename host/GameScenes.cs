@@ -11,6 +11,21 @@ public static class GameScenes
 
     private static void BuildMain()
     {
+        new GameObject("SDKManager").AddComponent<SDKManager>().defultLogin = true;
+        new GameObject("PromptManager").AddComponent<PromptManager>();
+        new GameObject("GetPromptManager").AddComponent<GetPromptManager>();
+        new GameObject("TalkingDataManager").AddComponent<TalkingDataManager>();
+        new GameObject("NoticeSystem").AddComponent<NoticeSystem>();
+        new GameObject("RoomDatRecorder").AddComponent<RoomDatRecorder>();
+
+        GameObject l_global = new GameObject("Global");
+        Object.DontDestroyOnLoad(l_global);
+        l_global.AddComponent<AudioSource>();
+        foreach (GlobalBase l_base in new GlobalBase[] { l_global.AddComponent<AudioBuilder>(), l_global.AddComponent<Heartbeat>(), l_global.AddComponent<MapUpdate>(), l_global.AddComponent<ConfigUpdate>() })
+        {
+            l_base.Init();
+        }
+
         new GameObject("StartGame").AddComponent<StartGame>();
     }
 }

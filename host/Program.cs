@@ -12,6 +12,9 @@ public static class Program
     public static void Main(string[] args)
     {
         Console.OutputEncoding = Encoding.UTF8;
+        GameServer.Server l_server = new GameServer.Server();
+        l_server.Start();
+        Environment.SetEnvironmentVariable("HIDESEEK_HOST", l_server.Host);
         Application.persistentDataPath = args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "hideseek-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Application.persistentDataPath);
 
@@ -30,6 +33,7 @@ public static class Program
             Console.WriteLine("> " + l_line);
             Run(l_line);
         }
+        l_server.Stop();
     }
 
     private static void Run(string p_line)

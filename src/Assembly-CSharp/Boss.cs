@@ -83,8 +83,7 @@ public class Boss : MonoBehaviourBase
 			_effect_death[j].transform.localPosition = new Vector3(Random.Range(-0.3f, 0.3f), Random.Range(0f, 1f), Random.Range(-0.3f, 0.3f));
 		}
 
-		_findParent = t_obj.transform;
-		Transform t_hand = FindTransform(new string[] { "Bip001", "Bip001 Pelvis", "Bip001 Spine", "Bip001 Spine1", "Bip001 Neck", "Bip001 R Clavicle", "Bip001 R UpperArm", "Bip001 R Forearm", "Bip001 R Hand", "Bip001 R Finger1" });
+		Transform t_hand = t_obj.transform.Find("Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Neck/Bip001 R Clavicle/Bip001 R UpperArm/Bip001 R Forearm/Bip001 R Hand/Bip001 R Finger1");
 		_effect_qianNiao.transform.parent = t_hand;
 		_effect_qianNiao2.transform.parent = t_hand;
 		_effect_qianNiao.transform.localPosition = Vector3.zero;

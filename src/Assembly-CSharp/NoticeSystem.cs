@@ -40,7 +40,7 @@ public class NoticeSystem : MonoBehaviour
 	void Start () 
 	{
 		
-        StartCoroutine(GET("http://203.0.113.10/hideseek/backstage/resource/notice/notice.txt"));
+        StartCoroutine(GET("http://" + NetProtocols.HOST + "/hideseek/backstage/resource/notice/notice.txt"));
     }
     public Texture GetImg()
     {
@@ -65,7 +65,7 @@ public class NoticeSystem : MonoBehaviour
     }
     public void GetImg(string imgName)
     {
-        StartCoroutine(GETIMG("http://203.0.113.10/hideseek/backstage/resource/notice/", imgName));
+        StartCoroutine(GETIMG("http://" + NetProtocols.HOST + "/hideseek/backstage/resource/notice/", imgName));
     }
     IEnumerator GETIMG(string url, string imgName)
     {

@@ -191,7 +191,7 @@ public class MapUpdate : GlobalBase
 
         if (_updateList.Count > 0)
         {
-            HttpDownloadConnection.StartDownload("http://203.0.113.10/hideseek/leveldata/" + _updateList[0].name, configPath, _updateList[0].name,DownloadCallBack);
+            HttpDownloadConnection.StartDownload("http://" + NetProtocols.HOST + "/hideseek/leveldata/" + _updateList[0].name, configPath, _updateList[0].name,DownloadCallBack);
             SendUpdatePropressEvent(_updateList[0].name);
         }
         else

@@ -5,3 +5,4 @@ namespace Telvonor { }
 namespace com.u3d.bases.display.character { }
 namespace Main { }
 namespace Common { }
+namespace Game.Animators { }

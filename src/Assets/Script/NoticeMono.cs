@@ -157,7 +157,7 @@ public class NoticeMono : MonoBehaviour
 
     public void GetImg(string imgName)
     {
-        StartCoroutine(GETIMG("http://203.0.113.10/hideseek/backstage/resource/notice/", imgName));
+        StartCoroutine(GETIMG("http://" + NetProtocols.HOST + "/hideseek/backstage/resource/notice/", imgName));
     }
 
     IEnumerator GETIMG(string url, string imgName)

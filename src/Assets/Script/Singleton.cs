@@ -16,4 +16,9 @@ public class Singleton<T> where T : new()
             return _instance;
         }
     }
+
+    public static T GetInstance()
+    {
+        return Instance;
+    }
 }

@@ -4,5 +4,7 @@ public class StartGame : MonoBehaviour {
 
 	void Start () {
         BindAll.bindAll();
+        Singleton<ServerConnection>.Instance.Init();
+        BasePanelManager.CreatePanel<ViewCover>("UICover", true);
 	}
 }

@@ -21,7 +21,7 @@ public class MoveCommand : Command
     Vector3 _direction;
     bool _sendDat;
 
-    public MoveCommand(GamePlayer p_player, Vector3 p_direction, bool p_sendDat)
+    public MoveCommand(GamePlayer p_player, Vector3 p_direction, bool p_sendDat = false)
     {
         commandT = CommandType.Move;
 
@@ -41,7 +41,7 @@ public class RotateCommand : Command
     Vector3 _direction;
     bool _sendDat;
 
-    public RotateCommand(GamePlayer p_player, Vector3 p_direction, bool p_sendDat)
+    public RotateCommand(GamePlayer p_player, Vector3 p_direction, bool p_sendDat = false)
     {
         commandT = CommandType.Rotate;
 

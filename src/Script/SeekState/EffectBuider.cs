@@ -68,12 +68,12 @@ public class EffectBuider : Singleton<EffectBuider>
         return Play(p_self, GetEffectId(p_type), p_pos.position, p_parent);
     }
 
-    public ParticleSystem Play(bool p_self, EffectType p_type, Vector3 p_pos, Transform p_parent = null)
+    public ParticleSystem Play(bool p_self, EffectType p_type, Vector3 p_pos = default(Vector3), Transform p_parent = null)
     {
         return Play(p_self, GetEffectId(p_type), p_pos, p_parent);
     }
 
-    public ParticleSystem Play(bool p_self, string p_effectId, Vector3 p_pos, Transform p_parent = null)
+    public ParticleSystem Play(bool p_self, string p_effectId, Vector3 p_pos = default(Vector3), Transform p_parent = null)
     {
         ParticleSystem effect = null;
         string effectId = p_effectId;

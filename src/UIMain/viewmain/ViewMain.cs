@@ -1,4 +1,4 @@
-using GameDelegate;
+using static GameDelegate;
 using Main;
 using System.Collections.Generic;
 using UnityEngine;

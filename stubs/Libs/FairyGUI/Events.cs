@@ -8,6 +8,15 @@ namespace FairyGUI
 
     public class EventDispatcher
     {
+        internal System.Collections.Generic.List<EventListener> listeners = new System.Collections.Generic.List<EventListener>();
+
+        public void RemoveEventListeners()
+        {
+            foreach (EventListener listener in listeners)
+            {
+                listener.Clear();
+            }
+        }
     }
 
     public class EventContext
@@ -42,6 +51,10 @@ namespace FairyGUI
         {
             this.owner = owner;
             this.type = type;
+            if (owner != null)
+            {
+                owner.listeners.Add(this);
+            }
         }
 
         public void Add(EventCallback0 callback)

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// 界面基类: 加载界面包, 创建主界面, 播放打开/关闭动画, 关闭时移除界面
 /// </summary>
-public abstract class BasePanelManager : MonoBehaviour
+public abstract class BasePanelManager : MonoBehaviourBase
 {
     /// <summary> 界面包信息 </summary>
     protected abstract PackageDat package { get; }

@@ -23,7 +23,7 @@ public partial class ServerConnection : ServerDat
 
 	private void GetIP()
 	{
-		HttpConnection.Instance.Connect("http://203.0.113.10/hideseek/GetServerIP.php?type=release",GetIPCallbck);
+		HttpConnection.Instance.Connect("http://" + NetProtocols.HOST + "/hideseek/GetServerIP.php?type=release",GetIPCallbck);
 	}
 
 	private void GetIPCallbck(WWW p_www)

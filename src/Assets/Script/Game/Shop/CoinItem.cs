@@ -1,3 +1,4 @@
+using torvatra.Common;
 using torvatra.D_shop;
 using FairyGUI;
 using FairyGUI.Utils;

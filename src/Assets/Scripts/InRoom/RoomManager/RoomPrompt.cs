@@ -22,7 +22,7 @@ public class RoomPrompt : MonoBehaviourBase
             }
         }
 
-        if (RoomDatRecorder.Instance.gameModel == enInGameModel.PVE && p_pos == 0)
+        if (RoomDatRecorder.Instance.gameModel == GameModel.Boss && p_pos == 0)
         {
             return;
         }

@@ -1,4 +1,3 @@
-using Easy;
 using LitJson;
 using System;
 using UnityEngine;

@@ -144,7 +144,7 @@ public class ViewSettle_Team : BasePanelManager {
 
         int moneyShow = 0;
         int expShow = 0;
-        if(RoomDatRecorder.Instance.gameModel != GameModelEnumType.NEWPLAYER && RoomDatRecorder.Instance.groupsRoom == false) {
+        if(RoomDatRecorder.Instance.gameModel != GameModel.Teach && RoomDatRecorder.Instance.groupsRoom == false) {
             for(int i = 0; i < RoomManager.Instance.rewardList.Count; i+=2) {
                 if(RoomManager.Instance.rewardList[i] == 102) {
                     moneyShow += RoomManager.Instance.rewardList[i + 1];
@@ -163,7 +163,7 @@ public class ViewSettle_Team : BasePanelManager {
         GoWrapper wrapper1 = new GoWrapper(effect);
         _expBar.m_fire.SetNativeObject(wrapper1);
 
-        if(RoomDatRecorder.Instance.gameModel != GameModelEnumType.NEWPLAYER && RoomDatRecorder.Instance.groupsRoom == false) {
+        if(RoomDatRecorder.Instance.gameModel != GameModel.Teach && RoomDatRecorder.Instance.groupsRoom == false) {
             //开始进度条动画
             StartCoroutine(UpdateExpBar());
         }
