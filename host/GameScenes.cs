@@ -17,6 +17,7 @@ public static class GameScenes
         new GameObject("TalkingDataManager").AddComponent<TalkingDataManager>();
         new GameObject("NoticeSystem").AddComponent<NoticeSystem>();
         new GameObject("RoomDatRecorder").AddComponent<RoomDatRecorder>();
+        new GameObject("TeachManager").AddComponent<TeachManager>();
 
         GameObject l_global = new GameObject("Global");
         Object.DontDestroyOnLoad(l_global);

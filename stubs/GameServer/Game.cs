@@ -178,7 +178,7 @@ namespace GameServer
                 ["pad"] = new JsonObject
                 {
                     ["first_pay_count"] = 0, ["gift_box"] = 0, ["daily_count"] = 0, ["daily_repair"] = 0, ["daily_time"] = -1,
-                    ["wish_time"] = 0, ["wish_task_id"] = 0, ["wish_task_val"] = 0, ["roulette_time"] = 0, ["invite_use_record"] = "",
+                    ["wish_time"] = 0, ["wish_task_id"] = -1, ["wish_task_val"] = 0, ["roulette_time"] = 0, ["invite_use_record"] = "",
                     ["icd"] = new JsonObject { ["code"] = player.Uid.ToString(), ["giftcount"] = 0, ["useplayer"] = "" },
                 },
             });
