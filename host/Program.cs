@@ -1,5 +1,5 @@
-// The host: starts the servers stand-in, plays the game's scenes from Launch, then reads commands
-// (tap PATH, type PATH TEXT, wait SECONDS, screen, restart) from standard input and prints what the screens show.
+// The host: starts the servers stand-in (unless HIDESEEK_HOST already names one), plays the game's scenes from Launch, then reads commands
+// (tap PATH, type PATH TEXT, wait SECONDS, screen) from standard input and prints what the screens show.
 using System;
 using System.IO;
 using System.Text;
@@ -12,9 +12,13 @@ public static class Program
     public static void Main(string[] args)
     {
         Console.OutputEncoding = Encoding.UTF8;
-        GameServer.Server l_server = new GameServer.Server();
-        l_server.Start();
-        Environment.SetEnvironmentVariable("HIDESEEK_HOST", l_server.Host);
+        GameServer.Server l_server = null;
+        if (Environment.GetEnvironmentVariable("HIDESEEK_HOST") == null)
+        {
+            l_server = new GameServer.Server();
+            l_server.Start();
+            Environment.SetEnvironmentVariable("HIDESEEK_HOST", l_server.Host);
+        }
         Application.persistentDataPath = args.Length > 0 ? args[0] : Path.Combine(Path.GetTempPath(), "hideseek-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(Application.persistentDataPath);
 
@@ -33,7 +37,10 @@ public static class Program
             Console.WriteLine("> " + l_line);
             Run(l_line);
         }
-        l_server.Stop();
+        if (l_server != null)
+        {
+            l_server.Stop();
+        }
     }
 
     private static void Run(string p_line)
@@ -46,10 +53,6 @@ public static class Program
                 break;
             case "screen":
                 Print(GRoot.inst, 0);
-                break;
-            case "restart":
-                SceneManager.LoadScene("Launch");
-                Engine.Step();
                 break;
             case "tap":
             case "type":
@@ -69,7 +72,7 @@ public static class Program
                 Engine.Step();
                 break;
             default:
-                Console.WriteLine("commands: tap PATH | type PATH TEXT | wait SECONDS | screen | restart");
+                Console.WriteLine("commands: tap PATH | type PATH TEXT | wait SECONDS | screen");
                 break;
         }
     }

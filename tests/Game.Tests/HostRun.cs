@@ -1,25 +1,75 @@
 // Runs the host (the game's start) as a user would: commands on standard input, what it prints back.
+using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
+using Xunit;
 
-public static class HostRun
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class HostRun : IDisposable
 {
-    public static string Run(string p_commands, string p_dataPath = null)
+    private readonly Process _process;
+
+    /// <param name="p_server">"127.0.0.1:port" of a servers stand-in the test runs, or null for the host's own</param>
+    /// <param name="p_dataPath">the persistentDataPath to keep between starts, or null for a fresh one</param>
+    public HostRun(string p_server = null, string p_dataPath = null)
     {
         string l_dll = Path.Combine(Path.GetDirectoryName(typeof(HostRun).Assembly.Location), "host.dll");
-        ProcessStartInfo l_info = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false };
+        ProcessStartInfo l_info = new ProcessStartInfo("dotnet") { RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false, StandardOutputEncoding = Encoding.UTF8 };
         l_info.ArgumentList.Add(l_dll);
         if (p_dataPath != null)
         {
             l_info.ArgumentList.Add(p_dataPath);
         }
-        using (Process l_process = Process.Start(l_info))
+        if (p_server != null)
         {
-            l_process.StandardInput.Write(p_commands.Replace(";", "\n") + "\n");
-            l_process.StandardInput.Close();
-            string l_output = l_process.StandardOutput.ReadToEnd();
-            l_process.WaitForExit();
-            return l_output;
+            l_info.Environment["HIDESEEK_HOST"] = p_server;
         }
+        _process = Process.Start(l_info);
+    }
+
+    /// <summary> Sends commands (one a line) and returns what the host printed while running them. </summary>
+    public string Send(string p_commands)
+    {
+        _process.StandardInput.Write(p_commands + "\nwait 0\n");
+        _process.StandardInput.Flush();
+        StringBuilder l_output = new StringBuilder();
+        string l_line;
+        while ((l_line = _process.StandardOutput.ReadLine()) != null && l_line != "> wait 0")
+        {
+            l_output.AppendLine(l_line);
+        }
+        return l_output.ToString();
+    }
+
+    public void Dispose()
+    {
+        _process.StandardInput.Close();
+        _process.StandardOutput.ReadToEnd();
+        _process.WaitForExit();
+        _process.Dispose();
+    }
+
+    /// <summary> One start of the game with these commands. </summary>
+    public static string Run(string p_commands, string p_server = null, string p_dataPath = null)
+    {
+        using (HostRun l_run = new HostRun(p_server, p_dataPath))
+        {
+            return l_run.Send(p_commands);
+        }
+    }
+
+    /// <summary> Commands that register an account from the cover and give it a nickname. </summary>
+    public const string REGISTER = "wait 3\ntap UICover\nwait 0.3\ntap UILogin/common_0denglu_main1/common_button_13\nwait 0.3\n"
+        + "type UIRegister/common_0zhuce_main1/font_zhanghao2 alice\ntype UIRegister/common_0zhuce_main1/font_mima2 secret\n"
+        + "tap UIRegister/common_0zhuce_main1/common_button_14\nwait 2\n"
+        + "type CreateNickName/common_name_main1/font_name Bobby\ntap CreateNickName/common_name_main1/common_button_01\nwait 1";
+
+    public static string TempFolder()
+    {
+        string l_path = Path.Combine(Path.GetTempPath(), "hideseek-test-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(l_path);
+        return l_path;
     }
 }
