@@ -10,6 +10,7 @@ public class PanelTests
     {
         Engine.RegisterScene("Empty", () => { });
         ViewFPS l_pooled = BasePanelManager.CreatePanel<ViewFPS>("Pooled", true);
+        ViewFPS l_pooledToo = BasePanelManager.CreatePanel<ViewFPS>("PooledToo", true);
         ViewFPS l_scene = BasePanelManager.CreatePanel<ViewFPS>("OfTheScene");
         Assert.NotNull(GRoot.inst.GetChild("OfTheScene"));
 
@@ -23,6 +24,7 @@ public class PanelTests
         BindAll.ClearUIPool();
         Engine.Step();
         Assert.False(l_pooled);
+        Assert.False(l_pooledToo);
         Assert.Null(GRoot.inst.GetChild("Pooled"));
         Assert.DoesNotContain(l_pooled, BindAll.uiPool);
     }

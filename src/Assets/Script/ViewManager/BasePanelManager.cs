@@ -172,7 +172,6 @@ public abstract class BasePanelManager : MonoBehaviourBase
         }
         _closed = true;
         Close();
-        BindAll.uiPool.Remove(this);
         if (_garyBackground != null)
         {
             _garyBackground.Dispose();
