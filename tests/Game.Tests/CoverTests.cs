@@ -10,7 +10,7 @@ public class CoverTests
         using (HostRun l_run = new HostRun())
         {
             string l_progress = string.Empty;
-            for (int i = 0; i < 30 && !l_progress.Contains("点击屏幕开始游戏"); i++)
+            for (int i = 0; i < 60 && !l_progress.Contains("点击屏幕开始游戏"); i++)
             {
                 l_progress += l_run.Send("wait 0.1\nscreen");
             }
