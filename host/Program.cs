@@ -63,7 +63,15 @@ public static class Program
                 }
                 else if (l_words[0] == "tap")
                 {
-                    l_obj.onClick.Call();
+                    try
+                    {
+                        l_obj.onClick.Call();
+                    }
+                    catch (Exception e)
+                    {
+                        // as Unity does with an exception in an event: logged, and the game goes on
+                        Debug.LogException(e);
+                    }
                 }
                 else
                 {

@@ -6,7 +6,7 @@ using System.Text.Json.Nodes;
 
 namespace GameServer
 {
-    internal class Player
+    internal partial class Player
     {
         public long Uid;
         public string Name;
@@ -32,7 +32,7 @@ namespace GameServer
         public Session Session;
     }
 
-    internal class Game
+    internal partial class Game
     {
         private const int DIAMOND = 101;
         private const int GOLD = 102;
@@ -147,9 +147,48 @@ namespace GameServer
                     Entry(session, Tables.Long(request, "uid"), Tables.Str(request, "token"));
                     return;
                 }
-                if (protocol == 1024 && session.Player != null)
-                    PlayerRequest(session.Player, request);
+                if (session.Player == null)
+                    return;
+                switch (protocol)
+                {
+                    case 1024:
+                        PlayerRequest(session.Player, request);
+                        break;
+                    case 512:
+                    case 768:
+                        OnRoom(session.Player, protocol, request);
+                        break;
+                    case 1280:
+                        OnChat(session.Player, request);
+                        break;
+                    case 1536:
+                        OnActivity(session.Player, request);
+                        break;
+                    case 1792:
+                        OnTeam(session.Player, request);
+                        break;
+                    case 2048:
+                        OnFriend(session.Player, request);
+                        break;
+                }
             }
+        }
+
+        // Each area of the game answers its protocol in a file of its own.
+        partial void OnRoom(Player player, int protocol, JsonNode request);
+        partial void OnChat(Player player, JsonNode request);
+        partial void OnActivity(Player player, JsonNode request);
+        partial void OnTeam(Player player, JsonNode request);
+        partial void OnFriend(Player player, JsonNode request);
+        partial void OnTick(long now);
+        /// <summary> The slot machine's refresh in a room (room request type 50). </summary>
+        partial void OnRefreshBox(Player player);
+
+        /// <summary> Runs the timers of the rooms; the server calls it a few times a second. </summary>
+        public void Tick()
+        {
+            lock (this)
+                OnTick(Now());
         }
 
         private static long Now()

@@ -13,6 +13,7 @@ namespace GameServer
     {
         private HttpListener _http;
         private TcpListener _tcp;
+        private volatile bool _stopped;
         private readonly Game _game = new Game();
         private readonly List<TcpClient> _clients = new List<TcpClient>();
 
@@ -46,10 +47,12 @@ namespace GameServer
             }
             Run(HttpLoop);
             Run(TcpLoop);
+            Run(TickLoop);
         }
 
         public void Stop()
         {
+            _stopped = true;
             _http.Close();
             _tcp.Stop();
             lock (_clients)
@@ -129,6 +132,15 @@ namespace GameServer
             }
             catch (Exception)
             {
+            }
+        }
+
+        private void TickLoop()
+        {
+            while (!_stopped)
+            {
+                Thread.Sleep(100);
+                _game.Tick();
             }
         }
 
