@@ -108,7 +108,8 @@ namespace UnityEngine
             set { own = value; }
         }
 
-        public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
+        // a mesh renderer draws a unit cube
+        public Bounds bounds { get { return new Bounds(transform.position, this is MeshRenderer ? transform.lossyScale : Vector3.zero); } }
     }
 
     public class MeshRenderer : Renderer

@@ -158,13 +158,23 @@ namespace UnityEngine
                 if (type == typeof(TextAsset))
                     o = Array.IndexOf(texts, ext) >= 0 ? new TextAsset(File.ReadAllBytes(file)) : null;
                 else if (type == typeof(GameObject))
-                    o = new GameObject(name, true);
+                    o = Model(name);
                 else if (!type.IsAbstract)
                     o = (Object)Activator.CreateInstance(type, true);
                 if (o != null)
                     o.name = name;
                 return loaded[key] = o;
             }
+        }
+
+        // a model that is not there: a blank one holding what the code reads from a model (a unit cube's renderer, an animator without clips, an animation)
+        static GameObject Model(string name)
+        {
+            var g = new GameObject(name, true);
+            g.AddComponent<MeshRenderer>();
+            g.AddComponent<Animator>();
+            g.AddComponent<Animation>();
+            return g;
         }
 
         public static void UnloadUnusedAssets()
