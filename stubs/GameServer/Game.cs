@@ -183,6 +183,8 @@ namespace GameServer
         partial void OnTick(long now);
         /// <summary> The slot machine's refresh in a room (room request type 50). </summary>
         partial void OnRefreshBox(Player player);
+        /// <summary> A real-money order of the player is paid (after its goods are credited). </summary>
+        partial void OnPaid(Player player, int goodsId);
 
         /// <summary> Runs the timers of the rooms; the server calls it a few times a second. </summary>
         public void Tick()
@@ -211,16 +213,7 @@ namespace GameServer
             Send(player, 10, new JsonObject { ["taskData"] = Dict(player.Tasks) });
             Send(player, 40, new JsonObject { ["milestoneData"] = new JsonObject() });
             Send(player, 50, new JsonObject { ["mails"] = new JsonArray(player.Mails.Select(m => (JsonNode)m.DeepClone()).ToArray()) });
-            session.Send(1536, new JsonObject
-            {
-                ["type"] = 1,
-                ["pad"] = new JsonObject
-                {
-                    ["first_pay_count"] = 0, ["gift_box"] = 0, ["daily_count"] = 0, ["daily_repair"] = 0, ["daily_time"] = -1,
-                    ["wish_time"] = 0, ["wish_task_id"] = -1, ["wish_task_val"] = 0, ["roulette_time"] = 0, ["invite_use_record"] = "",
-                    ["icd"] = new JsonObject { ["code"] = player.Uid.ToString(), ["giftcount"] = 0, ["useplayer"] = "" },
-                },
-            });
+            SendActivityData(player);
         }
 
         private static JsonObject PlayerData(Player player)
@@ -460,6 +453,7 @@ namespace GameServer
                 _orders.Remove(orderId);
                 JsonObject goods = _tables.Row("shop", "goods_id", order.Item2);
                 GiveList(_byUid[order.Item1], Tables.Str(goods, "goods_itemid"), Tables.Str(goods, "goods_num"), 1);
+                OnPaid(_byUid[order.Item1], order.Item2);
             }
         }
 

@@ -167,13 +167,14 @@ namespace UnityEngine
             }
         }
 
-        // a model that is not there: a blank one holding what the code reads from a model (a unit cube's renderer, an animator without clips, an animation)
+        // a model that is not there: a blank one holding what the code reads from a model (a unit cube's renderer, an animator without clips, an animation, a particle system for an effect)
         static GameObject Model(string name)
         {
             var g = new GameObject(name, true);
             g.AddComponent<MeshRenderer>();
             g.AddComponent<Animator>();
             g.AddComponent<Animation>();
+            g.AddComponent<ParticleSystem>();
             return g;
         }
 
@@ -327,7 +328,8 @@ namespace UnityEngine
         }
 
         public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
-        public T GetStatic<T>(string fieldName) { return default(T); }
+        // an object field (the current activity) is an object of the absent device, whose calls do nothing
+        public T GetStatic<T>(string fieldName) { return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(fieldName) : default(T); }
 
         public void Dispose()
         {
