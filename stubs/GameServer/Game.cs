@@ -183,7 +183,7 @@ namespace GameServer
         partial void OnTick(long now);
         /// <summary> The slot machine's refresh in a room (room request type 50). </summary>
         partial void OnRefreshBox(Player player);
-        /// <summary> A real-money order of the player is paid (after its goods are credited). </summary>
+        /// <summary> A real-money order of the player is paid (before its goods are credited). </summary>
         partial void OnPaid(Player player, int goodsId);
 
         /// <summary> Runs the timers of the rooms; the server calls it a few times a second. </summary>
@@ -452,8 +452,8 @@ namespace GameServer
                     return;
                 _orders.Remove(orderId);
                 JsonObject goods = _tables.Row("shop", "goods_id", order.Item2);
-                GiveList(_byUid[order.Item1], Tables.Str(goods, "goods_itemid"), Tables.Str(goods, "goods_num"), 1);
                 OnPaid(_byUid[order.Item1], order.Item2);
+                GiveList(_byUid[order.Item1], Tables.Str(goods, "goods_itemid"), Tables.Str(goods, "goods_num"), 1);
             }
         }
 

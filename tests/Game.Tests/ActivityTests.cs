@@ -1,0 +1,189 @@
+// The activities (main_button_06) through the host, each page against the servers stand-in.
+using System;
+using System.Text.RegularExpressions;
+using Xunit;
+
+public class ActivityTests
+{
+    private const string OPEN = "\ntap UIMain/main_button_06\nwait 1\n";
+    private const string PAGE = "ActivityPanel/huodong_main_1/";
+
+    /// <summary> The red dot (c2) of the activity tab with this title. </summary>
+    private static string Red(string p_screen, string p_title)
+    {
+        Match l_match = Regex.Match(p_screen, "ItemActivityExt huodong_button00 c1=\\d c2=(\\d)\\s+GImage n0\\s+GImage n1\\s+GTextField font_01 \"" + p_title + "\"");
+        Assert.True(l_match.Success, "no tab " + p_title);
+        return l_match.Groups[1].Value;
+    }
+
+    private static string Screen(string p_output, int p_index)
+    {
+        return p_output.Split("> screen")[p_index];
+    }
+
+    [Fact]
+    public void SignTodayThenMakeUpAMissedDay()
+    {
+        string l_sign = PAGE + "huodong_ban_01/huodong_button_qd/";
+        string l_out = HostRun.Run(HostRun.REGISTER + OPEN + "screen\ntap " + l_sign + "huodong_button09\nwait 1\nscreen\n"
+            + "tap " + l_sign + "huodong_button10\nwait 1\nscreen");
+        Assert.DoesNotContain("Exception", l_out);
+        string l_month = DateTimeOffset.UtcNow.ToOffset(TimeSpan.FromHours(8)).Month + "月签到";
+        Assert.Equal("1", Red(Screen(l_out, 1), l_month));
+        Assert.Contains("huodong_button_qd c1=0", Screen(l_out, 1));
+        // signed: the first day is taken (c3=1) and its 100 gold reached the player; the dot is gone
+        Assert.Contains("GTextField font_num_01 \"1100\"", Screen(l_out, 2));
+        Assert.Matches("ItemSignExt huodong_ban_qd_01 c1=0 c2=0 c3=1(?:\\s+G\\w+ \\w+)*?\\s+GTextField font_01 \"1\"", Screen(l_out, 2));
+        Assert.Equal("0", Red(Screen(l_out, 2), l_month));
+        if (DateTimeOffset.UtcNow.ToOffset(TimeSpan.FromHours(8)).Day > 1)
+        {
+            // today is signed, so the second day is made up for 10 diamonds and gives its 100 gold
+            Assert.Contains("huodong_button_qd c1=1", Screen(l_out, 2));
+            Assert.Contains("GTextField font_num_01 \"1200\"", Screen(l_out, 3));
+            Assert.Contains("GTextField font_num_02 \"90\"", Screen(l_out, 3));
+            Assert.Matches("ItemSignExt huodong_ban_qd_01 c1=0 c2=0 c3=2(?:\\s+G\\w+ \\w+)*?\\s+GTextField font_01 \"2\"", Screen(l_out, 3));
+        }
+    }
+
+    [Fact]
+    public void SpinTheBigRoulette()
+    {
+        string l_out = HostRun.Run(HostRun.REGISTER + OPEN + "screen\ntap " + PAGE + "huodong_ban_dzp_00/huodong_button13\nwait 9\nscreen\n"
+            + "tap " + PAGE + "huodong_ban_dzp_00/huodong_button13\nwait 1\nscreen");
+        Assert.DoesNotContain("Exception", l_out);
+        Assert.Equal("1", Red(Screen(l_out, 1), "大转盘"));
+        Assert.Contains("huodong_ban_dzp_00 c1=1", Screen(l_out, 1));
+        // the server drew a row of activity_roulette_2: it reached the player and was shown; the next spin waits 8 hours
+        Assert.Matches("CHANGE ITEM COUNT  id : (101|102|501|302) ", l_out);
+        Assert.Contains("GETID:", l_out);
+        Assert.Matches("huodong_ban_dzp_00 c1=0(?:\\s+[^\\n]*)*?\\s+GTextField fount_time \"07:59:", Screen(l_out, 2));
+        Assert.Equal("0", Red(Screen(l_out, 2), "大转盘"));
+        Assert.DoesNotContain("CHANGE ITEM COUNT", l_out.Split("> screen")[2]);
+    }
+
+    [Fact]
+    public void SaveTheDaysWish()
+    {
+        string l_wish = PAGE + "huodong_ban_xuyuan_01/huodong_xuyuan_main_02/";
+        string l_out = HostRun.Run(HostRun.REGISTER + OPEN + "screen\ntap " + l_wish + "save/huodong_button12\nwait 1\nscreen");
+        Assert.DoesNotContain("Exception", l_out);
+        // the first task (log in) is done: its wish can be saved
+        Assert.Contains("GTextField fount_ms \"登录游戏 1/1\"", Screen(l_out, 1));
+        Assert.Equal("1", Red(Screen(l_out, 1), "许愿"));
+        // saved: the first wish (500 gold, given tomorrow) is listed for today and the second task begins
+        Assert.Matches("list_02\\s+con_huodong_ban_xuyuan_02 huodong_ban_xuyuan_02\\s+GImage n0\\s+GLoader zzq_dj\\s+GTextField fount_num \"x500\"", Screen(l_out, 2));
+        Assert.Contains("GTextField fount_ms \"完成游戏 0/3\"", Screen(l_out, 2));
+        Assert.Equal("0", Red(Screen(l_out, 2), "许愿"));
+    }
+
+    [Fact]
+    public void ExchangeCodeGivesItsItemsOnce()
+    {
+        string l_code = PAGE + "changeGift/huodong_ban_dhm_01/";
+        string l_out = HostRun.Run(HostRun.REGISTER + OPEN + "type " + l_code + "fount_num HIDE2026\ntap " + l_code + "huodong_button18\nwait 1\nscreen\n"
+            + "tap " + l_code + "huodong_button18\nwait 1\nscreen");
+        Assert.DoesNotContain("Exception", l_out);
+        Assert.Contains("GTextField font_num_01 \"2000\"", Screen(l_out, 1));
+        Assert.Contains("GTextField font_num_02 \"110\"", Screen(l_out, 1));
+        Assert.Contains("\"兑换码已被使用\"", Screen(l_out, 2));
+        Assert.Contains("GTextField font_num_01 \"2000\"", Screen(l_out, 2));
+    }
+
+    [Fact]
+    public void UnknownExchangeCodeIsRefused()
+    {
+        string l_code = PAGE + "changeGift/huodong_ban_dhm_01/";
+        string l_out = HostRun.Run(HostRun.REGISTER + OPEN + "type " + l_code + "fount_num NOSUCHCODE\ntap " + l_code + "huodong_button18\nwait 1\nscreen");
+        Assert.Contains("\"兑换码无效\"", l_out);
+        Assert.DoesNotContain("CHANGE ITEM COUNT", l_out.Split("NOSUCHCODE")[1]);
+        Assert.Contains("GTextField font_num_01 \"1000\"", l_out);
+    }
+
+    [Fact]
+    public void FirstChargeGiftAfterAPaidOrder()
+    {
+        GameServer.Server l_server = CoverTests.StartServer();
+        try
+        {
+            using (HostRun l_run = new HostRun(l_server.Host))
+            {
+                string l_out = l_run.Send(HostRun.REGISTER + OPEN + "tap " + PAGE + "huodong_ban_sc_01/huodong_button07\nwait 1\n"
+                    + "tap UIshop/list_diamond/shop_diamond/common_button_06\nwait 1\nscreen");
+                // real money: an order id for the device's payment, nothing credited
+                string l_order = Regex.Match(l_out, "orderId:(\\S+)").Groups[1].Value;
+                Assert.StartsWith("order", l_order);
+                Assert.Contains("GTextField font_num_02 \"100\"", Screen(l_out, 1));
+                l_server.MarkPaid(l_order);
+                l_out += l_run.Send("wait 1\ntap UIshop/common_back_button\nwait 1\nscreen\ntap " + PAGE + "huodong_ban_sc_01/huodong_button08\nwait 1\nscreen");
+                Assert.DoesNotContain("Exception", l_out);
+                Assert.Contains("huodong_ban_sc_01 c1=1", Screen(l_out, 2));
+                Assert.Equal("1", Red(Screen(l_out, 2), "首充"));
+                // the first-charge gift (60 diamonds, 5000 gold) on top of the paid 300 diamonds; its tab is gone
+                Assert.Contains("GTextField font_num_01 \"6000\"", Screen(l_out, 3));
+                Assert.Contains("GTextField font_num_02 \"460\"", Screen(l_out, 3));
+                Assert.DoesNotContain("\"首充\"", Screen(l_out, 3));
+            }
+        }
+        finally
+        {
+            l_server.Stop();
+        }
+    }
+
+    [Fact]
+    public void SuperValueGiftIsPaidByTheDevice()
+    {
+        GameServer.Server l_server = CoverTests.StartServer();
+        try
+        {
+            using (HostRun l_run = new HostRun(l_server.Host))
+            {
+                string l_out = l_run.Send(HostRun.REGISTER + OPEN + "tap " + PAGE + "huodong_ban_lb_01/huodong_button15\nwait 1\nscreen");
+                string l_order = Regex.Match(l_out, "orderId:(\\S+)").Groups[1].Value;
+                Assert.StartsWith("order", l_order);
+                Assert.Contains("GTextField font_num_01 \"1000\"", Screen(l_out, 1));
+                l_server.MarkPaid(l_order);
+                l_out += l_run.Send("wait 1\nscreen");
+                Assert.DoesNotContain("Exception", l_out);
+                Assert.Contains("GTextField font_num_01 \"6000\"", Screen(l_out, 2));
+                Assert.Contains("CHANGE ITEM COUNT  id : 302 ", l_out);
+            }
+        }
+        finally
+        {
+            l_server.Stop();
+        }
+    }
+
+    [Fact]
+    public void InviteAFriendWithTheCode()
+    {
+        string l_invite = PAGE + "huodong_ban_yqhl_00/";
+        GameServer.Server l_server = CoverTests.StartServer();
+        try
+        {
+            using (HostRun l_owner = new HostRun(l_server.Host))
+            using (HostRun l_friend = new HostRun(l_server.Host))
+            {
+                string l_out = l_owner.Send(HostRun.REGISTER + OPEN + "screen");
+                string l_code = Regex.Match(l_out, "GTextField fount_yqm \"(\\d{8})\"").Groups[1].Value;
+                Assert.NotEqual(string.Empty, l_code);
+                string l_friendOut = l_friend.Send(HostRun.REGISTER.Replace("alice", "bob").Replace("Bobby", "Carol") + OPEN
+                    + "type " + l_invite + "huodong_ban_yqhl_04/fount_num " + l_code + "\ntap " + l_invite + "huodong_ban_yqhl_04/huodong_button11\nwait 1\nscreen");
+                // the friend's code reward (300 gold); the code can be entered once
+                Assert.Contains("GTextField font_num_01 \"1300\"", l_friendOut);
+                Assert.Contains("huodong_ban_yqhl_04 c1=1", l_friendOut);
+                l_out += l_owner.Send("wait 1\nscreen\ntap " + l_invite + "list_01/huodong_ban_yqhl_01/huodong_button11\nwait 1\nscreen");
+                Assert.DoesNotContain("Exception", l_out + l_friendOut);
+                // the owner counts one friend: the first reward (500 gold) can be taken, then it is taken
+                Assert.Matches("ItemSharePropExt huodong_ban_yqhl_01 c1=0(?:\\s+G\\w+ \\w+)*?\\s+GTextField fount_num \"1/1\"", Screen(l_out, 2));
+                Assert.Contains("GTextField font_num_01 \"1500\"", Screen(l_out, 3));
+                Assert.Matches("ItemSharePropExt huodong_ban_yqhl_01 c1=2(?:\\s+G\\w+ \\w+)*?\\s+GTextField fount_num \"1/1\"", Screen(l_out, 3));
+            }
+        }
+        finally
+        {
+            l_server.Stop();
+        }
+    }
+}
