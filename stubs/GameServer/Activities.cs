@@ -33,6 +33,8 @@ namespace GameServer
         /// <summary> the slot machine's refreshes in the room RefreshBoxRoom </summary>
         public int RefreshBoxCount;
         public Room RefreshBoxRoom;
+        /// <summary> the session that has been sent the activity data </summary>
+        public Session ActivitySession;
     }
 
     internal partial class Game
@@ -79,6 +81,16 @@ namespace GameServer
                 {
                     ["type"] = 0, ["activityid"] = activityId, ["f"] = f, ["data"] = data, ["rewardlist"] = List(rewards),
                 });
+        }
+
+        /// <summary> The activity data goes to a player once a session, after the first heartbeat's answer: the client counts its days by the server's time, which only a heartbeat tells it. </summary>
+        partial void OnHeartbeat(Session session)
+        {
+            if (session.Player != null && session.Player.Session == session && session.Player.ActivitySession != session)
+            {
+                session.Player.ActivitySession = session;
+                SendActivityData(session.Player);
+            }
         }
 
         /// <summary> The account's activity data (ActivityResp type 1), after the day's changes. </summary>

@@ -140,6 +140,7 @@ namespace GameServer
                 if (protocol == 0)
                 {
                     session.Send(0, new JsonObject { ["servertime"] = Now(), ["clienttime"] = Tables.Long(request, "time") });
+                    OnHeartbeat(session);
                     return;
                 }
                 if (protocol == 256)
@@ -185,6 +186,8 @@ namespace GameServer
         partial void OnRefreshBox(Player player);
         /// <summary> A real-money order of the player is paid (before its goods are credited). </summary>
         partial void OnPaid(Player player, int goodsId);
+        /// <summary> A heartbeat was answered on this session (the client now knows the server's time). </summary>
+        partial void OnHeartbeat(Session session);
 
         /// <summary> Runs the timers of the rooms; the server calls it a few times a second. </summary>
         public void Tick()
@@ -213,7 +216,6 @@ namespace GameServer
             Send(player, 10, new JsonObject { ["taskData"] = Dict(player.Tasks) });
             Send(player, 40, new JsonObject { ["milestoneData"] = new JsonObject() });
             Send(player, 50, new JsonObject { ["mails"] = new JsonArray(player.Mails.Select(m => (JsonNode)m.DeepClone()).ToArray()) });
-            SendActivityData(player);
         }
 
         private static JsonObject PlayerData(Player player)

@@ -186,4 +186,16 @@ public class ActivityTests
             l_server.Stop();
         }
     }
+    [Fact]
+    public void HallRedDotFollowsTheActivities()
+    {
+        string l_out = HostRun.Run(HostRun.REGISTER + "\nwait 1\nscreen" + OPEN + "tap " + PAGE + "huodong_ban_01/huodong_button_qd/huodong_button09\nwait 1\n"
+            + "tap " + PAGE + "huodong_ban_xuyuan_01/huodong_xuyuan_main_02/save/huodong_button12\nwait 1\n"
+            + "tap " + PAGE + "huodong_ban_dzp_00/huodong_button13\nwait 9\ntap " + PAGE + "close\nwait 2\nscreen");
+        Assert.DoesNotContain("Exception", l_out);
+        // to sign, a wish to save, a spin to take: the hall's activity button is red; once done it is not
+        Assert.Contains("con_main_button_06 main_button_06 button=up c1=1", Screen(l_out, 1));
+        Assert.Contains("con_main_button_06 main_button_06 button=up c1=0", Screen(l_out, 2));
+        Assert.DoesNotContain("ActivityPanel", Screen(l_out, 2));
+    }
 }
