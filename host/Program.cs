@@ -1,5 +1,5 @@
 // The host: starts the servers stand-in (unless HIDESEEK_HOST already names one), plays the game's scenes from Launch, then reads commands
-// (tap PATH, type PATH TEXT, wait SECONDS, screen) from standard input and prints what the screens show.
+// (tap PATH, type PATH TEXT, wait SECONDS, screen, key NAME down|up, drag PATH [X1 Y1 X2 Y2 [SECONDS]]) from standard input and prints what the screens show.
 using System;
 using System.IO;
 using System.Text;
@@ -79,9 +79,80 @@ public static class Program
                 }
                 Engine.Step();
                 break;
-            default:
-                Console.WriteLine("commands: tap PATH | type PATH TEXT | wait SECONDS | screen");
+            case "key":
+                string[] l_key = p_line.Split(' ');
+                KeyCode l_code;
+                if (l_key.Length < 3 || !Enum.TryParse(l_key[1], true, out l_code))
+                {
+                    Console.WriteLine("no key " + p_line.Substring(3).Trim());
+                    break;
+                }
+                // the game reads the keyboard only in the editor, which the host plays
+                Application.isEditor = true;
+                Input.SetKey(l_code, l_key[2] == "down");
+                Engine.Step();
                 break;
+            case "drag":
+                Drag(p_line.Split(' '));
+                break;
+            default:
+                Console.WriteLine("commands: tap PATH | type PATH TEXT | wait SECONDS | screen | key NAME down|up | drag PATH [X1 Y1 X2 Y2 [SECONDS]]");
+                break;
+        }
+    }
+
+    /// <summary> One finger: down on the object at PATH (at stage point X1 Y1, or its middle), moved to X2 Y2 over a few frames, held SECONDS, lifted. </summary>
+    private static void Drag(string[] p_words)
+    {
+        GObject l_obj = p_words.Length > 1 ? Find(p_words[1]) : null;
+        if (l_obj == null)
+        {
+            Console.WriteLine("no object " + (p_words.Length > 1 ? p_words[1] : string.Empty));
+            return;
+        }
+        float[] l_n = new float[5];
+        for (int i = 2; i < p_words.Length && i < 7; i++)
+        {
+            l_n[i - 2] = float.Parse(p_words[i], System.Globalization.CultureInfo.InvariantCulture);
+        }
+        Vector2 l_from = p_words.Length > 3 ? new Vector2(l_n[0], l_n[1]) : l_obj.LocalToGlobal(new Vector2(l_obj.width / 2, l_obj.height / 2));
+        Vector2 l_to = p_words.Length > 5 ? new Vector2(l_n[2], l_n[3]) : l_from;
+        InputEvent l_evt = new InputEvent();
+        Stage.isTouchOnUI = true;
+        Stage.inst.touchTarget = l_obj.displayObject;
+        for (int l_step = 0; l_step <= 5; l_step++)
+        {
+            Vector2 l_at = Vector2.Lerp(l_from, l_to, l_step / 5f);
+            l_evt.x = l_at.x;
+            l_evt.y = l_at.y;
+            Stage.inst.touchPosition = l_at;
+            Touch(l_step == 0 ? l_obj.onTouchBegin : null, l_step == 0 ? Stage.inst.onTouchBegin : Stage.inst.onTouchMove, l_evt);
+            Engine.Step();
+            if (l_from == l_to)
+            {
+                break;
+            }
+        }
+        Engine.Run(l_n[4]);
+        Touch(l_obj.onTouchEnd, Stage.inst.onTouchEnd, l_evt);
+        Stage.isTouchOnUI = false;
+        Stage.inst.touchTarget = null;
+        Engine.Step();
+    }
+
+    private static void Touch(EventListener p_target, EventListener p_stage, InputEvent p_evt)
+    {
+        try
+        {
+            if (p_target != null)
+            {
+                p_target.Call(p_evt);
+            }
+            p_stage.Call(p_evt);
+        }
+        catch (Exception e)
+        {
+            Debug.LogException(e);
         }
     }
 

@@ -105,7 +105,7 @@ namespace UnityEngine
             set { dataFolder = value; }
         }
 
-        public static bool isEditor { get { return false; } }
+        public static bool isEditor { get; set; }
         public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
         public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
         public static event Action quitting;
