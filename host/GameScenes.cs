@@ -16,7 +16,7 @@ public static class GameScenes
         new GameObject("GetPromptManager").AddComponent<GetPromptManager>();
         new GameObject("TalkingDataManager").AddComponent<TalkingDataManager>();
         new GameObject("NoticeSystem").AddComponent<NoticeSystem>();
-        new GameObject("RoomDatRecorder").AddComponent<RoomDatRecorder>();
+        new GameObject("RoomDatRecorder").AddComponent<RoomDatRecorder>().gameModel = GameModel.None;
         new GameObject("TeachManager").AddComponent<TeachManager>();
 
         GameObject l_global = new GameObject("Global");

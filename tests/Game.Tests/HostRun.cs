@@ -66,6 +66,14 @@ public class HostRun : IDisposable
         + "tap UIRegister/common_0zhuce_main1/common_button_14\nwait 2\n"
         + "type CreateNickName/common_name_main1/font_name Bobby\ntap CreateNickName/common_name_main1/common_button_01\nwait 1";
 
+    /// <summary> Commands that register a new account (REGISTER) and reach the uncovered hall: the tutorial goes on to its level,
+    /// is skipped there (back in the hall, named `uiMain` as the room's exit makes it), its last two steps are tapped on,
+    /// the VS list and the notice are closed. The server then holds guide progress 4, so a second entry goes straight to the hall. </summary>
+    public const string HALL = REGISTER + "\ntap TeachManagerUI/Button\nwait 1\ntap TeachManagerUI/Button\nwait 1\ntap TeachManagerUI/Button\nwait 1\ntap TeachManagerUI/Button\nwait 3\n"
+        + "tap TeachManagerUI/skipbutton\nwait 0.5\ntap ViewTeachTips/common_button_01\nwait 2\n"
+        + "tap TeachManagerUI/Button\nwait 1\ntap TeachManagerUI/Button\nwait 1\ntap TeachManagerUI/Button\nwait 1\ntap TeachManagerUI/Button\nwait 1\n"
+        + "tap VS/common_back_button\nwait 1\ntap ViewGongGao/common_close_button\nwait 0.5";
+
     public static string TempFolder()
     {
         string l_path = Path.Combine(Path.GetTempPath(), "hideseek-test-" + Guid.NewGuid().ToString("N"));

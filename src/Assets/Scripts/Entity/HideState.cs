@@ -106,7 +106,7 @@ public class HideState : CharacterState
     {
         p_player.mCamera.parent.localPosition = Vector3.zero;
         p_player.mCamera.parent.localRotation = Quaternion.identity;
-        var mr = p_player.model.GetComponentInChildren<MeshRenderer>();
+        var mr = p_player.model.GetComponentInChildren<MeshRenderer>(true);
         if (mr == null)
             return;
         p_player.mCamera.localPosition = new Vector3(0, 1f + (mr.bounds.size.y) * 1.5f, -2 - (mr.bounds.size.z) * 0.5f);
@@ -142,7 +142,7 @@ public class HideState : CharacterState
 
     public override void Refresh(GamePlayer p_player)
     {
-        var mr = p_player.model.GetComponentInChildren<MeshRenderer>();
+        var mr = p_player.model.GetComponentInChildren<MeshRenderer>(true);
         Vector3 mesh_size = mr.bounds.size;
         mesh_size = Quaternion.AngleAxis(_transform.eulerAngles.y, Vector3.down) *  mesh_size;
         Vector3 mesh_center = mr.bounds.center;

@@ -51,7 +51,7 @@ public class RemoteHideState : CharacterState
 
     public override void Refresh(GamePlayer p_player)
     {
-        var mr = p_player.model.GetComponentInChildren<MeshRenderer>();
+        var mr = p_player.model.GetComponentInChildren<MeshRenderer>(true);
         Vector3 mesh_size = mr.bounds.size;
         mesh_size = Quaternion.AngleAxis(_transform.eulerAngles.y, Vector3.down) * mesh_size;
         Vector3 mesh_center = mr.bounds.center;

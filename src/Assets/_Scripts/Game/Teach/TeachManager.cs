@@ -35,6 +35,7 @@ public class TeachManager : MonoBehaviour
     {
         ServerDat.inRoomListener.SendEvent();
         RoomDatRecorder.Instance.gameModel = GameModel.Teach;
+        BindAll.uiPool.Remove(m_TeachUI);//教学界面不随加载界面清理
         BasePanelManager.CreatePanel<ViewLoading>("Loading", true);
         LoadTeachMap_Hide();//先默认藏身教学关
     }
