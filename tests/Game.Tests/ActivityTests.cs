@@ -5,7 +5,7 @@ using Xunit;
 
 public class ActivityTests
 {
-    private const string OPEN = "\ntap UIMain/main_button_06\nwait 1\n";
+    private const string OPEN = "\ntap uiMain/main_button_06\nwait 1\n";
     private const string PAGE = "ActivityPanel/huodong_main_1/";
 
     /// <summary> The red dot (c2) of the activity tab with this title. </summary>
@@ -25,7 +25,7 @@ public class ActivityTests
     public void SignTodayThenMakeUpAMissedDay()
     {
         string l_sign = PAGE + "huodong_ban_01/huodong_button_qd/";
-        string l_out = HostRun.Run(HostRun.REGISTER + OPEN + "screen\ntap " + l_sign + "huodong_button09\nwait 1\nscreen\n"
+        string l_out = HostRun.Run(HostRun.HALL + OPEN + "screen\ntap " + l_sign + "huodong_button09\nwait 1\nscreen\n"
             + "tap " + l_sign + "huodong_button10\nwait 1\nscreen");
         Assert.DoesNotContain("Exception", l_out);
         string l_month = DateTimeOffset.UtcNow.ToOffset(TimeSpan.FromHours(8)).Month + "月签到";
@@ -48,7 +48,7 @@ public class ActivityTests
     [Fact]
     public void SpinTheBigRoulette()
     {
-        string l_out = HostRun.Run(HostRun.REGISTER + OPEN + "screen\ntap " + PAGE + "huodong_ban_dzp_00/huodong_button13\nwait 9\nscreen\n"
+        string l_out = HostRun.Run(HostRun.HALL + OPEN + "screen\ntap " + PAGE + "huodong_ban_dzp_00/huodong_button13\nwait 9\nscreen\n"
             + "tap " + PAGE + "huodong_ban_dzp_00/huodong_button13\nwait 1\nscreen");
         Assert.DoesNotContain("Exception", l_out);
         Assert.Equal("1", Red(Screen(l_out, 1), "大转盘"));
@@ -65,7 +65,7 @@ public class ActivityTests
     public void SaveTheDaysWish()
     {
         string l_wish = PAGE + "huodong_ban_xuyuan_01/huodong_xuyuan_main_02/";
-        string l_out = HostRun.Run(HostRun.REGISTER + OPEN + "screen\ntap " + l_wish + "save/huodong_button12\nwait 1\nscreen");
+        string l_out = HostRun.Run(HostRun.HALL + OPEN + "screen\ntap " + l_wish + "save/huodong_button12\nwait 1\nscreen");
         Assert.DoesNotContain("Exception", l_out);
         // the first task (log in) is done: its wish can be saved
         Assert.Contains("GTextField fount_ms \"登录游戏 1/1\"", Screen(l_out, 1));
@@ -80,7 +80,7 @@ public class ActivityTests
     public void ExchangeCodeGivesItsItemsOnce()
     {
         string l_code = PAGE + "changeGift/huodong_ban_dhm_01/";
-        string l_out = HostRun.Run(HostRun.REGISTER + OPEN + "type " + l_code + "fount_num HIDE2026\ntap " + l_code + "huodong_button18\nwait 1\nscreen\n"
+        string l_out = HostRun.Run(HostRun.HALL + OPEN + "type " + l_code + "fount_num HIDE2026\ntap " + l_code + "huodong_button18\nwait 1\nscreen\n"
             + "tap " + l_code + "huodong_button18\nwait 1\nscreen");
         Assert.DoesNotContain("Exception", l_out);
         Assert.Contains("GTextField font_num_01 \"2000\"", Screen(l_out, 1));
@@ -93,7 +93,7 @@ public class ActivityTests
     public void UnknownExchangeCodeIsRefused()
     {
         string l_code = PAGE + "changeGift/huodong_ban_dhm_01/";
-        string l_out = HostRun.Run(HostRun.REGISTER + OPEN + "type " + l_code + "fount_num NOSUCHCODE\ntap " + l_code + "huodong_button18\nwait 1\nscreen");
+        string l_out = HostRun.Run(HostRun.HALL + OPEN + "type " + l_code + "fount_num NOSUCHCODE\ntap " + l_code + "huodong_button18\nwait 1\nscreen");
         Assert.Contains("\"兑换码无效\"", l_out);
         Assert.DoesNotContain("CHANGE ITEM COUNT", l_out.Split("NOSUCHCODE")[1]);
         Assert.Contains("GTextField font_num_01 \"1000\"", l_out);
@@ -107,7 +107,7 @@ public class ActivityTests
         {
             using (HostRun l_run = new HostRun(l_server.Host))
             {
-                string l_out = l_run.Send(HostRun.REGISTER + OPEN + "tap " + PAGE + "huodong_ban_sc_01/huodong_button07\nwait 1\n"
+                string l_out = l_run.Send(HostRun.HALL + OPEN + "tap " + PAGE + "huodong_ban_sc_01/huodong_button07\nwait 1\n"
                     + "tap UIshop/list_diamond/shop_diamond/common_button_06\nwait 1\nscreen");
                 // real money: an order id for the device's payment, nothing credited
                 string l_order = Regex.Match(l_out, "orderId:(\\S+)").Groups[1].Value;
@@ -138,7 +138,7 @@ public class ActivityTests
         {
             using (HostRun l_run = new HostRun(l_server.Host))
             {
-                string l_out = l_run.Send(HostRun.REGISTER + OPEN + "tap " + PAGE + "huodong_ban_lb_01/huodong_button15\nwait 1\nscreen");
+                string l_out = l_run.Send(HostRun.HALL + OPEN + "tap " + PAGE + "huodong_ban_lb_01/huodong_button15\nwait 1\nscreen");
                 string l_order = Regex.Match(l_out, "orderId:(\\S+)").Groups[1].Value;
                 Assert.StartsWith("order", l_order);
                 Assert.Contains("GTextField font_num_01 \"1000\"", Screen(l_out, 1));
@@ -165,10 +165,10 @@ public class ActivityTests
             using (HostRun l_owner = new HostRun(l_server.Host))
             using (HostRun l_friend = new HostRun(l_server.Host))
             {
-                string l_out = l_owner.Send(HostRun.REGISTER + OPEN + "screen");
+                string l_out = l_owner.Send(HostRun.HALL + OPEN + "screen");
                 string l_code = Regex.Match(l_out, "GTextField fount_yqm \"(\\d{8})\"").Groups[1].Value;
                 Assert.NotEqual(string.Empty, l_code);
-                string l_friendOut = l_friend.Send(HostRun.REGISTER.Replace("alice", "bob").Replace("Bobby", "Carol") + OPEN
+                string l_friendOut = l_friend.Send(HostRun.HALL.Replace("alice", "bob").Replace("Bobby", "Carol") + OPEN
                     + "type " + l_invite + "huodong_ban_yqhl_04/fount_num " + l_code + "\ntap " + l_invite + "huodong_ban_yqhl_04/huodong_button11\nwait 1\nscreen");
                 // the friend's code reward (300 gold); the code can be entered once
                 Assert.Contains("GTextField font_num_01 \"1300\"", l_friendOut);
@@ -189,7 +189,7 @@ public class ActivityTests
     [Fact]
     public void HallRedDotFollowsTheActivities()
     {
-        string l_out = HostRun.Run(HostRun.REGISTER + "\nwait 1\nscreen" + OPEN + "tap " + PAGE + "huodong_ban_01/huodong_button_qd/huodong_button09\nwait 1\n"
+        string l_out = HostRun.Run(HostRun.HALL + "\nwait 1\nscreen" + OPEN + "tap " + PAGE + "huodong_ban_01/huodong_button_qd/huodong_button09\nwait 1\n"
             + "tap " + PAGE + "huodong_ban_xuyuan_01/huodong_xuyuan_main_02/save/huodong_button12\nwait 1\n"
             + "tap " + PAGE + "huodong_ban_dzp_00/huodong_button13\nwait 9\ntap " + PAGE + "close\nwait 2\nscreen");
         Assert.DoesNotContain("Exception", l_out);

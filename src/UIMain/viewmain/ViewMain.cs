@@ -101,7 +101,7 @@ public class ViewMain : BasePanelManager
             BasePanelManager.CreatePanel<ViewVs>("VS", true);
         }
 
-        AccountSystem.ActivityFaceListener.AddListener(ActivityDataCallBack, false);
+        AccountSystem.ActivityFaceListener.AddListener(ActivityDataCallBack, true);
         AccountSystem.FirstGiftListener.AddListener(ActivityBtnRed, false);
         AccountSystem.ActivityFunctionListener.AddListener(ActivityBtnRed, false);
         AccountSystem.ActivityFaceListener.AddListener(ActivityBtnRed, true);
