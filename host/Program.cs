@@ -85,18 +85,21 @@ public static class Program
         }
     }
 
-    /// <summary> Child names from GRoot joined by '/'; only visible objects are found. </summary>
+    /// <summary> Child names from GRoot joined by '/'; only visible objects are found (the topmost of a name, or NAME#N: the Nth of that name, from 0). </summary>
     public static GObject Find(string p_path)
     {
         GObject l_obj = GRoot.inst;
-        foreach (string l_name in p_path.Split('/'))
+        foreach (string l_step in p_path.Split('/'))
         {
+            string[] l_parts = l_step.Split('#');
+            string l_name = l_parts[0];
+            int l_nth = l_parts.Length > 1 ? int.Parse(l_parts[1]) : -1;
             GComponent l_com = l_obj as GComponent;
             l_obj = null;
             for (int i = l_com == null ? 0 : l_com.numChildren - 1; l_com != null && i >= 0; i--)
             {
-                GObject l_child = l_com.GetChildAt(i);
-                if (l_child.name == l_name && l_child.visible)
+                GObject l_child = l_com.GetChildAt(l_nth < 0 ? i : l_com.numChildren - 1 - i);
+                if (l_child.name == l_name && l_child.visible && l_nth-- <= 0)
                 {
                     l_obj = l_child;
                     break;

@@ -217,7 +217,8 @@ public class RoomManager : MonoBehaviourBase
         set { _selectModelTimes = value; selectModelTimesListener.SendEvent(); }
     }
 
-    void Start()
+    // the room's first message loads the map as soon as the manager is made: it starts in Awake, before that
+    void Begin()
     {
         _camera = new CameraCreater();
         roomType = -99;
@@ -1192,5 +1193,6 @@ string.Format(ConfigManager.wordStock.GetString("tip_46"), _playersPool[p_target
     void Awake()
     {
         instance = this;
+        Begin();
     }
 }

@@ -12,6 +12,8 @@ namespace FairyGUI
         public string defaultItem;
         public ListItemRenderer itemRenderer;
         public bool scrollItemToViewOnClick = true;
+        // items side by side (layout="row" in the description), each at the right of the one before
+        internal bool row;
 
         public GList()
         {
@@ -90,6 +92,10 @@ namespace FairyGUI
                     AddItemFromPool();
                 }
                 RemoveChildrenToPool(value, -1);
+                for (int i = 1; row && i < value; i++)
+                {
+                    GetChildAt(i).x = GetChildAt(i - 1).x + GetChildAt(i - 1).width;
+                }
                 if (itemRenderer != null)
                 {
                     for (int i = 0; i < value; i++)

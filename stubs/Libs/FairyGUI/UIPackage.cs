@@ -157,6 +157,7 @@ namespace FairyGUI
             GObject obj = (GObject)Activator.CreateInstance(type);
             obj.resourceURL = url;
             obj.name = (string)item.Attribute("name");
+            obj.SetSize((float?)item.Attribute("width") ?? 0, (float?)item.Attribute("height") ?? 0);
             GComponent com = obj as GComponent;
             if (com != null)
             {
@@ -201,10 +202,15 @@ namespace FairyGUI
                 obj.text = text;
             }
             obj.visible = (string)e.Attribute("visible") != "false";
+            if (e.Attribute("width") != null)
+            {
+                obj.SetSize((float)e.Attribute("width"), (float?)e.Attribute("height") ?? obj.height);
+            }
             GList list = obj as GList;
             if (list != null)
             {
                 list.defaultItem = (string)e.Attribute("defaultItem");
+                list.row = (string)e.Attribute("layout") == "row";
                 for (int i = (int?)e.Attribute("items") ?? 0; i > 0; i--)
                 {
                     list.AddItemFromPool();

@@ -167,13 +167,16 @@ namespace UnityEngine
             }
         }
 
-        // a model that is not there: a blank one holding what the code reads from a model (a unit cube's renderer, an animator without clips, an animation)
+        // a model that is not there: a blank one holding what the code reads from a model (a unit cube's renderer and mesh, an animator without clips,
+        // an animation, an effect's particle system)
         static GameObject Model(string name)
         {
             var g = new GameObject(name, true);
             g.AddComponent<MeshRenderer>();
+            g.AddComponent<MeshFilter>().mesh.bounds = new Bounds(Vector3.zero, Vector3.one);
             g.AddComponent<Animator>();
             g.AddComponent<Animation>();
+            g.AddComponent<ParticleSystem>();
             return g;
         }
 
