@@ -172,9 +172,9 @@ namespace UnityEngine
         {
             var g = new GameObject(name, true);
             g.AddComponent<MeshRenderer>();
+            g.AddComponent<MeshFilter>().mesh.bounds = new Bounds(Vector3.zero, Vector3.one);
             g.AddComponent<Animator>();
             g.AddComponent<Animation>();
-            g.AddComponent<MeshFilter>().mesh.bounds = new Bounds(Vector3.zero, Vector3.one);
             g.AddComponent<SkinnedMeshRenderer>();
             g.AddComponent<ParticleSystem>();
             return g;
