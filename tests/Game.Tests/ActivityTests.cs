@@ -8,6 +8,12 @@ public class ActivityTests
     private const string OPEN = "\ntap uiMain/main_button_06\nwait 1\n";
     private const string PAGE = "ActivityPanel/huodong_main_1/";
 
+    /// <summary> Taps the Nth activity tab (first charge, super value, sign-in, wish, roulette, invite, exchange code). </summary>
+    private static string Tab(int p_index)
+    {
+        return "tap " + PAGE + "list_hd/huodong_button00#" + p_index + "\nwait 0.3\n";
+    }
+
     /// <summary> The red dot (c2) of the activity tab with this title. </summary>
     private static string Red(string p_screen, string p_title)
     {
@@ -25,11 +31,12 @@ public class ActivityTests
     public void SignTodayThenMakeUpAMissedDay()
     {
         string l_sign = PAGE + "huodong_ban_01/huodong_button_qd/";
-        string l_out = HostRun.Run(HostRun.HALL + OPEN + "screen\ntap " + l_sign + "huodong_button09\nwait 1\nscreen\n"
+        string l_out = HostRun.Run(HostRun.HALL + OPEN + Tab(2) + "screen\ntap " + l_sign + "huodong_button09\nwait 1\nscreen\n"
             + "tap " + l_sign + "huodong_button10\nwait 1\nscreen");
         Assert.DoesNotContain("Exception", l_out);
         string l_month = DateTimeOffset.UtcNow.ToOffset(TimeSpan.FromHours(8)).Month + "月签到";
         Assert.Equal("1", Red(Screen(l_out, 1), l_month));
+        Assert.Contains("huodong_main_1 c1=2", Screen(l_out, 1));
         Assert.Contains("huodong_button_qd c1=0", Screen(l_out, 1));
         // signed: the first day is taken (c3=1) and its 100 gold reached the player; the dot is gone
         Assert.Contains("GTextField font_num_01 \"1100\"", Screen(l_out, 2));
@@ -48,10 +55,11 @@ public class ActivityTests
     [Fact]
     public void SpinTheBigRoulette()
     {
-        string l_out = HostRun.Run(HostRun.HALL + OPEN + "screen\ntap " + PAGE + "huodong_ban_dzp_00/huodong_button13\nwait 9\nscreen\n"
+        string l_out = HostRun.Run(HostRun.HALL + OPEN + Tab(4) + "screen\ntap " + PAGE + "huodong_ban_dzp_00/huodong_button13\nwait 9\nscreen\n"
             + "tap " + PAGE + "huodong_ban_dzp_00/huodong_button13\nwait 1\nscreen");
         Assert.DoesNotContain("Exception", l_out);
         Assert.Equal("1", Red(Screen(l_out, 1), "大转盘"));
+        Assert.Contains("huodong_main_1 c1=4", Screen(l_out, 1));
         Assert.Contains("huodong_ban_dzp_00 c1=1", Screen(l_out, 1));
         // the server drew a row of activity_roulette_2: it reached the player and was shown; the next spin waits 8 hours
         Assert.Matches("CHANGE ITEM COUNT  id : (101|102|501|302) ", l_out);
@@ -65,9 +73,10 @@ public class ActivityTests
     public void SaveTheDaysWish()
     {
         string l_wish = PAGE + "huodong_ban_xuyuan_01/huodong_xuyuan_main_02/";
-        string l_out = HostRun.Run(HostRun.HALL + OPEN + "screen\ntap " + l_wish + "save/huodong_button12\nwait 1\nscreen");
+        string l_out = HostRun.Run(HostRun.HALL + OPEN + Tab(3) + "screen\ntap " + l_wish + "save/huodong_button12\nwait 1\nscreen");
         Assert.DoesNotContain("Exception", l_out);
         // the first task (log in) is done: its wish can be saved
+        Assert.Contains("huodong_main_1 c1=3", Screen(l_out, 1));
         Assert.Contains("GTextField fount_ms \"登录游戏 1/1\"", Screen(l_out, 1));
         Assert.Equal("1", Red(Screen(l_out, 1), "许愿"));
         // saved: the first wish (500 gold, given tomorrow) is listed for today and the second task begins
@@ -80,9 +89,10 @@ public class ActivityTests
     public void ExchangeCodeGivesItsItemsOnce()
     {
         string l_code = PAGE + "changeGift/huodong_ban_dhm_01/";
-        string l_out = HostRun.Run(HostRun.HALL + OPEN + "type " + l_code + "fount_num HIDE2026\ntap " + l_code + "huodong_button18\nwait 1\nscreen\n"
+        string l_out = HostRun.Run(HostRun.HALL + OPEN + Tab(6) + "type " + l_code + "fount_num HIDE2026\ntap " + l_code + "huodong_button18\nwait 1\nscreen\n"
             + "tap " + l_code + "huodong_button18\nwait 1\nscreen");
         Assert.DoesNotContain("Exception", l_out);
+        Assert.Contains("huodong_main_1 c1=6", Screen(l_out, 1));
         Assert.Contains("GTextField font_num_01 \"2000\"", Screen(l_out, 1));
         Assert.Contains("GTextField font_num_02 \"110\"", Screen(l_out, 1));
         Assert.Contains("\"兑换码已被使用\"", Screen(l_out, 2));
@@ -93,7 +103,7 @@ public class ActivityTests
     public void UnknownExchangeCodeIsRefused()
     {
         string l_code = PAGE + "changeGift/huodong_ban_dhm_01/";
-        string l_out = HostRun.Run(HostRun.HALL + OPEN + "type " + l_code + "fount_num NOSUCHCODE\ntap " + l_code + "huodong_button18\nwait 1\nscreen");
+        string l_out = HostRun.Run(HostRun.HALL + OPEN + Tab(6) + "type " + l_code + "fount_num NOSUCHCODE\ntap " + l_code + "huodong_button18\nwait 1\nscreen");
         Assert.Contains("\"兑换码无效\"", l_out);
         Assert.DoesNotContain("CHANGE ITEM COUNT", l_out.Split("NOSUCHCODE")[1]);
         Assert.Contains("GTextField font_num_01 \"1000\"", l_out);
@@ -107,11 +117,12 @@ public class ActivityTests
         {
             using (HostRun l_run = new HostRun(l_server.Host))
             {
-                string l_out = l_run.Send(HostRun.HALL + OPEN + "tap " + PAGE + "huodong_ban_sc_01/huodong_button07\nwait 1\n"
+                string l_out = l_run.Send(HostRun.HALL + OPEN + Tab(0) + "tap " + PAGE + "huodong_ban_sc_01/huodong_button07\nwait 1\n"
                     + "tap UIshop/list_diamond/shop_diamond/common_button_06\nwait 1\nscreen");
                 // real money: an order id for the device's payment, nothing credited
                 string l_order = Regex.Match(l_out, "orderId:(\\S+)").Groups[1].Value;
                 Assert.StartsWith("order", l_order);
+                Assert.Contains("huodong_main_1 c1=0", Screen(l_out, 1));
                 Assert.Contains("GTextField font_num_02 \"100\"", Screen(l_out, 1));
                 l_server.MarkPaid(l_order);
                 l_out += l_run.Send("wait 1\ntap UIshop/common_back_button\nwait 1\nscreen\ntap " + PAGE + "huodong_ban_sc_01/huodong_button08\nwait 1\nscreen");
@@ -138,15 +149,17 @@ public class ActivityTests
         {
             using (HostRun l_run = new HostRun(l_server.Host))
             {
-                string l_out = l_run.Send(HostRun.HALL + OPEN + "tap " + PAGE + "huodong_ban_lb_01/huodong_button15\nwait 1\nscreen");
+                string l_out = l_run.Send(HostRun.HALL + OPEN + Tab(1) + "tap " + PAGE + "huodong_ban_lb_01/huodong_button15\nwait 1\nscreen");
                 string l_order = Regex.Match(l_out, "orderId:(\\S+)").Groups[1].Value;
                 Assert.StartsWith("order", l_order);
+                Assert.Contains("huodong_main_1 c1=1", Screen(l_out, 1));
                 Assert.Contains("GTextField font_num_01 \"1000\"", Screen(l_out, 1));
                 l_server.MarkPaid(l_order);
                 l_out += l_run.Send("wait 1\nscreen");
                 Assert.DoesNotContain("Exception", l_out);
                 Assert.Contains("GTextField font_num_01 \"6000\"", Screen(l_out, 2));
                 Assert.Contains("CHANGE ITEM COUNT  id : 302 ", l_out);
+                Assert.DoesNotContain("\"超值礼包\"", Screen(l_out, 2));
             }
         }
         finally
@@ -168,11 +181,12 @@ public class ActivityTests
                 string l_out = l_owner.Send(HostRun.HALL + OPEN + "screen");
                 string l_code = Regex.Match(l_out, "GTextField fount_yqm \"(\\d{8})\"").Groups[1].Value;
                 Assert.NotEqual(string.Empty, l_code);
-                string l_friendOut = l_friend.Send(HostRun.HALL.Replace("alice", "bob").Replace("Bobby", "Carol") + OPEN
+                string l_friendOut = l_friend.Send(HostRun.HALL.Replace("alice", "bob").Replace("Bobby", "Carol") + OPEN + Tab(5)
                     + "type " + l_invite + "huodong_ban_yqhl_04/fount_num " + l_code + "\ntap " + l_invite + "huodong_ban_yqhl_04/huodong_button11\nwait 1\nscreen");
                 // the friend's code reward (300 gold); the code can be entered once
                 Assert.Contains("GTextField font_num_01 \"1300\"", l_friendOut);
                 Assert.Contains("huodong_ban_yqhl_04 c1=1", l_friendOut);
+                Assert.Contains("huodong_main_1 c1=5", l_friendOut);
                 l_out += l_owner.Send("wait 1\nscreen\ntap " + l_invite + "list_01/huodong_ban_yqhl_01/huodong_button11\nwait 1\nscreen");
                 Assert.DoesNotContain("Exception", l_out + l_friendOut);
                 // the owner counts one friend: the first reward (500 gold) can be taken, then it is taken
