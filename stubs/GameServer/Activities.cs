@@ -30,9 +30,10 @@ namespace GameServer
         /// <summary> the invite code this player entered </summary>
         public string InviteUsed = string.Empty;
         public HashSet<string> CodesUsed = new HashSet<string>();
-        /// <summary> the slot machine's refreshes in the room RefreshBoxRoom </summary>
+        /// <summary> the slot machine's refreshes in the round RefreshBoxRound of the room RefreshBoxRoom </summary>
         public int RefreshBoxCount;
         public Room RefreshBoxRoom;
+        public int RefreshBoxRound;
         /// <summary> the session that has been sent the activity data </summary>
         public Session ActivitySession;
     }
@@ -280,17 +281,18 @@ namespace GameServer
             player.Session.Send(1536, new JsonObject { ["type"] = 2, ["errcode"] = errcode, ["codetype"] = errcode == 0 ? int.Parse(codeType) : 0 });
         }
 
-        /// <summary> The slot machine's refresh: up to box_max in a room, each costing box_refresh gold times its number. </summary>
+        /// <summary> The slot machine's refresh: up to box_max a round, each costing box_refresh gold times its number (free in a friends' room). </summary>
         partial void OnRefreshBox(Player player)
         {
-            if (player.RefreshBoxRoom != player.Room)
+            if (player.RefreshBoxRoom != player.Room || player.Room == null || player.RefreshBoxRound != player.Room.Round)
             {
                 player.RefreshBoxRoom = player.Room;
+                player.RefreshBoxRound = player.Room == null ? 0 : player.Room.Round;
                 player.RefreshBoxCount = 0;
             }
             int max = Tables.Int(_tables.Rows("constant").FirstOrDefault(r => Tables.Str(r, "functionname") == "box_max"), "parameter");
             int price = Tables.Int(_tables.Rows("constant").FirstOrDefault(r => Tables.Str(r, "functionname") == "box_refresh"), "parameter");
-            if (player.RefreshBoxCount < max && Pay(player, GOLD, price * (player.RefreshBoxCount + 1)))
+            if (player.RefreshBoxCount < max && (player.Room != null && player.Room.Closed || Pay(player, GOLD, price * (player.RefreshBoxCount + 1))))
                 player.RefreshBoxCount++;
             player.Session.Send(512, new JsonObject { ["type"] = 50, ["refreshBoxCount"] = player.RefreshBoxCount });
         }
