@@ -243,12 +243,15 @@ namespace GameServer
             return GiveRows(player, new[] { rows[new Random().Next(rows.Count)] }, "reward_itemid", "item_count");
         }
 
-        /// <summary> Enters another player's invite code, once: this player gets the code reward, the owner counts one more friend. </summary>
+        /// <summary> Enters another player's invite code, once: this player gets the code reward, the owner counts one more friend (else tip_73, the code is not valid). </summary>
         private List<int> EnterInvite(Player player, string code)
         {
             Player owner = _byUid.Values.FirstOrDefault(p => p.InviteCode == code);
             if (player.InviteUsed != string.Empty || owner == null || owner == player)
+            {
+                player.Session.Send(65536, new JsonObject { ["msg"] = "tip_73" });
                 return null;
+            }
             player.InviteUsed = code;
             owner.InviteUsers.Add(player.Uid);
             SendActivityData(owner);

@@ -182,11 +182,16 @@ public class ActivityTests
                 string l_code = Regex.Match(l_out, "GTextField fount_yqm \"(\\d{8})\"").Groups[1].Value;
                 Assert.NotEqual(string.Empty, l_code);
                 string l_friendOut = l_friend.Send(HostRun.HALL.Replace("alice", "bob").Replace("Bobby", "Carol") + OPEN + Tab(5)
+                    + "type " + l_invite + "huodong_ban_yqhl_04/fount_num 99999999\ntap " + l_invite + "huodong_ban_yqhl_04/huodong_button11\nwait 1\nscreen\n"
                     + "type " + l_invite + "huodong_ban_yqhl_04/fount_num " + l_code + "\ntap " + l_invite + "huodong_ban_yqhl_04/huodong_button11\nwait 1\nscreen");
+                // a code no player has is refused by the server
+                Assert.Contains("\"邀请码无效\"", Screen(l_friendOut, 1));
+                Assert.Contains("GTextField font_num_01 \"1000\"", Screen(l_friendOut, 1));
                 // the friend's code reward (300 gold); the code can be entered once
-                Assert.Contains("GTextField font_num_01 \"1300\"", l_friendOut);
-                Assert.Contains("huodong_ban_yqhl_04 c1=1", l_friendOut);
-                Assert.Contains("huodong_main_1 c1=5", l_friendOut);
+                Assert.Contains("huodong_main_1 c1=5", Screen(l_friendOut, 1));
+                Assert.Contains("huodong_ban_yqhl_04 c1=0", Screen(l_friendOut, 1));
+                Assert.Contains("GTextField font_num_01 \"1300\"", Screen(l_friendOut, 2));
+                Assert.Contains("huodong_ban_yqhl_04 c1=1", Screen(l_friendOut, 2));
                 l_out += l_owner.Send("wait 1\nscreen\ntap " + l_invite + "list_01/huodong_ban_yqhl_01/huodong_button11\nwait 1\nscreen");
                 Assert.DoesNotContain("Exception", l_out + l_friendOut);
                 // the owner counts one friend: the first reward (500 gold) can be taken, then it is taken
