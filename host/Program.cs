@@ -56,6 +56,7 @@ public static class Program
                 break;
             case "tap":
             case "type":
+            case "slide":
                 GObject l_obj = Find(l_words[1]);
                 if (l_obj == null)
                 {
@@ -73,6 +74,12 @@ public static class Program
                         Debug.LogException(e);
                     }
                 }
+                else if (l_words[0] == "slide")
+                {
+                    // a drag of a slider's grip: its new value, then its onChanged
+                    ((GSlider)l_obj).value = double.Parse(l_words[2], System.Globalization.CultureInfo.InvariantCulture);
+                    ((GSlider)l_obj).onChanged.Call();
+                }
                 else
                 {
                     l_obj.text = l_words.Length > 2 ? l_words[2] : string.Empty;
@@ -80,23 +87,26 @@ public static class Program
                 Engine.Step();
                 break;
             default:
-                Console.WriteLine("commands: tap PATH | type PATH TEXT | wait SECONDS | screen");
+                Console.WriteLine("commands: tap PATH | type PATH TEXT | slide PATH VALUE | wait SECONDS | screen");
                 break;
         }
     }
 
-    /// <summary> Child names from GRoot joined by '/'; only visible objects are found. </summary>
+    /// <summary> Child names from GRoot joined by '/' (NAME#N: the N-th of that name); only visible objects are found. </summary>
     public static GObject Find(string p_path)
     {
         GObject l_obj = GRoot.inst;
-        foreach (string l_name in p_path.Split('/'))
+        foreach (string l_part in p_path.Split('/'))
         {
+            // NAME#N: the N-th (from 0, in display order) visible child of that name, as the items of a list
+            string[] l_name = l_part.Split('#');
+            int l_nth = l_name.Length > 1 ? int.Parse(l_name[1]) : 0;
             GComponent l_com = l_obj as GComponent;
             l_obj = null;
             for (int i = l_com == null ? 0 : l_com.numChildren - 1; l_com != null && i >= 0; i--)
             {
-                GObject l_child = l_com.GetChildAt(i);
-                if (l_child.name == l_name && l_child.visible)
+                GObject l_child = l_com.GetChildAt(l_name.Length > 1 ? l_com.numChildren - 1 - i : i);
+                if (l_child.name == l_name[0] && l_child.visible && l_nth-- == 0)
                 {
                     l_obj = l_child;
                     break;
@@ -110,7 +120,7 @@ public static class Program
         return l_obj;
     }
 
-    /// <summary> The visible tree: kind, name, text, controller pages. </summary>
+    /// <summary> The visible tree: kind, name, text, models shown, controller pages. </summary>
     public static void Print(GObject p_obj, int p_depth)
     {
         if (!p_obj.visible)
@@ -130,6 +140,12 @@ public static class Program
         if (!p_obj.touchable)
         {
             l_sb.Append(" untouchable");
+        }
+        // the models a graph shows (a GoWrapper's objects with a renderer)
+        GoWrapper l_wrapper = p_obj.displayObject as GoWrapper;
+        foreach (Renderer l_renderer in l_wrapper != null && l_wrapper.wrapTarget ? l_wrapper.wrapTarget.GetComponentsInChildren<Renderer>() : new Renderer[0])
+        {
+            l_sb.Append(" model=").Append(l_renderer.gameObject.name);
         }
         GComponent l_com = p_obj as GComponent;
         if (l_com != null)

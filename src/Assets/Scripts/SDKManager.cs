@@ -22,6 +22,7 @@ public class SDKManager : MonoBehaviour {
 
 	//强行退出
 	public void RestartApplication(){
+		BindAll.ClearUIPool();
 		SceneManager.LoadScene("Launch");
 	}
 	//平台1----------------------------------------------------------------------------------

@@ -55,6 +55,7 @@ namespace FairyGUI
         public void SetNativeObject(DisplayObject obj)
         {
             _nativeObject = obj;
+            displayObject = obj;
         }
     }
 

@@ -31,7 +31,7 @@ namespace FairyGUI
         public float pivotY;
 
         public GComponent parent { get; internal set; }
-        public DisplayObject displayObject { get; private set; }
+        public DisplayObject displayObject { get; internal set; }
         public string resourceURL { get; internal set; }
         public bool isDisposed { get; private set; }
 

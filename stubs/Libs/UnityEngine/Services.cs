@@ -158,7 +158,7 @@ namespace UnityEngine
                 if (type == typeof(TextAsset))
                     o = Array.IndexOf(texts, ext) >= 0 ? new TextAsset(File.ReadAllBytes(file)) : null;
                 else if (type == typeof(GameObject))
-                    o = Model(name);
+                    o = Model(name, path.StartsWith("Effect/"));
                 else if (!type.IsAbstract)
                     o = (Object)Activator.CreateInstance(type, true);
                 if (o != null)
@@ -167,13 +167,16 @@ namespace UnityEngine
             }
         }
 
-        // a model that is not there: a blank one holding what the code reads from a model (a unit cube's renderer, an animator without clips, an animation)
-        static GameObject Model(string name)
+        // a model that is not there: a blank one holding what the code reads from a model (a unit cube's renderer, an animator without clips, an animation;
+        // an effect's particle system)
+        static GameObject Model(string name, bool effect)
         {
             var g = new GameObject(name, true);
             g.AddComponent<MeshRenderer>();
             g.AddComponent<Animator>();
             g.AddComponent<Animation>();
+            if (effect)
+                g.AddComponent<ParticleSystem>();
             return g;
         }
 
