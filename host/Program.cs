@@ -1,7 +1,8 @@
 // The host: starts the servers stand-in (unless HIDESEEK_HOST already names one), plays the game's scenes from Launch, then reads commands
-// (tap PATH, type PATH TEXT, wait SECONDS, screen, key NAME down|up, drag PATH [X1 Y1 X2 Y2 [SECONDS]]) from standard input and prints what the screens show.
+// (tap PATH, type PATH TEXT, slide PATH VALUE, wait SECONDS, screen, key NAME down|up, drag PATH [X1 Y1 X2 Y2 [SECONDS]]) from standard input and prints what the screens show.
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using FairyGUI;
 using UnityEngine;
@@ -56,6 +57,7 @@ public static class Program
                 break;
             case "tap":
             case "type":
+            case "slide":
                 GObject l_obj = Find(l_words[1]);
                 if (l_obj == null)
                 {
@@ -72,6 +74,12 @@ public static class Program
                         // as Unity does with an exception in an event: logged, and the game goes on
                         Debug.LogException(e);
                     }
+                }
+                else if (l_words[0] == "slide")
+                {
+                    // a drag of a slider's grip: its new value, then its onChanged
+                    ((GSlider)l_obj).value = double.Parse(l_words[2], System.Globalization.CultureInfo.InvariantCulture);
+                    ((GSlider)l_obj).onChanged.Call();
                 }
                 else
                 {
@@ -96,7 +104,7 @@ public static class Program
                 Drag(p_line.Split(' '));
                 break;
             default:
-                Console.WriteLine("commands: tap PATH | type PATH TEXT | wait SECONDS | screen | key NAME down|up | drag PATH [X1 Y1 X2 Y2 [SECONDS]]");
+                Console.WriteLine("commands: tap PATH | type PATH TEXT | slide PATH VALUE | wait SECONDS | screen | key NAME down|up | drag PATH [X1 Y1 X2 Y2 [SECONDS]]");
                 break;
         }
     }
@@ -156,21 +164,21 @@ public static class Program
         }
     }
 
-    /// <summary> Child names from GRoot joined by '/'; only visible objects are found (the topmost of a name, or NAME#N: the Nth of that name, from 0). </summary>
+    /// <summary> Child names from GRoot joined by '/' (NAME#N: the N-th of that name); only visible objects are found. </summary>
     public static GObject Find(string p_path)
     {
         GObject l_obj = GRoot.inst;
-        foreach (string l_step in p_path.Split('/'))
+        foreach (string l_part in p_path.Split('/'))
         {
-            string[] l_parts = l_step.Split('#');
-            string l_name = l_parts[0];
-            int l_nth = l_parts.Length > 1 ? int.Parse(l_parts[1]) : -1;
+            // NAME#N: the N-th (from 0, in display order) visible child of that name, as the items of a list
+            string[] l_name = l_part.Split('#');
+            int l_nth = l_name.Length > 1 ? int.Parse(l_name[1]) : 0;
             GComponent l_com = l_obj as GComponent;
             l_obj = null;
             for (int i = l_com == null ? 0 : l_com.numChildren - 1; l_com != null && i >= 0; i--)
             {
-                GObject l_child = l_com.GetChildAt(l_nth < 0 ? i : l_com.numChildren - 1 - i);
-                if (l_child.name == l_name && l_child.visible && l_nth-- <= 0)
+                GObject l_child = l_com.GetChildAt(l_name.Length > 1 ? l_com.numChildren - 1 - i : i);
+                if (l_child.name == l_name[0] && l_child.visible && l_nth-- == 0)
                 {
                     l_obj = l_child;
                     break;
@@ -184,7 +192,7 @@ public static class Program
         return l_obj;
     }
 
-    /// <summary> The visible tree: kind, name, text, controller pages. </summary>
+    /// <summary> The visible tree: kind, name, text, models shown, controller pages. </summary>
     public static void Print(GObject p_obj, int p_depth)
     {
         if (!p_obj.visible)
@@ -204,6 +212,12 @@ public static class Program
         if (!p_obj.touchable)
         {
             l_sb.Append(" untouchable");
+        }
+        // the models a graph shows (a GoWrapper's objects with a renderer)
+        GoWrapper l_wrapper = p_obj.displayObject as GoWrapper;
+        foreach (GameObject l_model in (l_wrapper != null && l_wrapper.wrapTarget ? l_wrapper.wrapTarget.GetComponentsInChildren<Renderer>() : new Renderer[0]).Select(r => r.gameObject).Distinct())
+        {
+            l_sb.Append(" model=").Append(l_model.name);
         }
         GComponent l_com = p_obj as GComponent;
         if (l_com != null)
