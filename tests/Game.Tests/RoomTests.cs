@@ -2,13 +2,13 @@ using Xunit;
 
 public class RoomTests
 {
-    /// <summary> From the hall's VS list: scroll to the normal mode and tap it. </summary>
-    public const string MATCH_NORMAL = "tap VS/hero_button_jt02\ntap VS/hero_button_jt02\ntap VS/list_duizhan/main_mode#2/main_mode_01";
+    /// <summary> From the uncovered hall (HostRun.HALL): open the VS list (it shows the tutorial's place), scroll to the normal mode and tap it. </summary>
+    public const string MATCH_NORMAL = "tap uiMain/ms_button_03\nwait 1\ntap VS/hero_button_jt01\ntap VS/hero_button_jt01\ntap VS/hero_button_jt01\ntap VS/list_duizhan/main_mode#2/main_mode_01";
 
     [Fact]
     public void MatchReachesTheRoomWithItsMapWaitingThenReady()
     {
-        string l_output = HostRun.Run(HostRun.REGISTER + "\n" + MATCH_NORMAL + "\nwait 0.5\nscreen\nwait 2.5\nscreen");
+        string l_output = HostRun.Run(HostRun.HALL + "\n" + MATCH_NORMAL + "\nwait 0.5\nscreen\nwait 2.5\nscreen");
         string l_waiting = l_output.Substring(l_output.IndexOf("> screen"), l_output.IndexOf("> wait 2.5") - l_output.IndexOf("> screen"));
         string l_ready = l_output.Substring(l_output.IndexOf("> wait 2.5"));
         // the room's scene level built from the downloaded level file, the player placed in it
