@@ -309,8 +309,7 @@ namespace GameServer
                                                                                  .OrderByDescending(p => p.StarCount).Select(p => (JsonNode)RankData(p)).ToArray()) });
                     break;
                 case 22:
-                    player.GetReward |= 1 << id;
-                    SelfRank(player);
+                    ArenaReward(player, id);
                     break;
                 case 21:
                     SelfRank(player);

@@ -242,6 +242,8 @@ namespace GameServer
                     room.WinType = (byte)(room.Players.Any(p => p.State == 1 && p.Life > 0) ? 0 : 1);
                     room.Rewards.Clear();
                     OnRoomEnd(room);
+                    if (room.Mode == 2)
+                        ArenaEnd(room);
                     foreach (Player player in room.Players)
                     {
                         List<int> rewards;

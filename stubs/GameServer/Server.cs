@@ -69,6 +69,12 @@ namespace GameServer
             _game.MarkPaid(orderId);
         }
 
+        /// <summary> Arena games won outside the test's view: stars added to the account of this name. </summary>
+        public void AddArenaStars(string name, int stars)
+        {
+            _game.AddArenaStars(name, stars);
+        }
+
         private static void Run(Action loop)
         {
             Thread thread = new Thread(() => loop());

@@ -1,0 +1,49 @@
+// The game server's arena (stand-in): a star for each arena game won, the grade of every five stars (rank_game rows),
+// and the grade's reward (ranking_id / ranking_quantity) taken once a grade.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.Json.Nodes;
+
+namespace GameServer
+{
+    internal partial class Game
+    {
+        /// <summary> The grade the stars reach, as the client counts it: one each five stars, at most the last rank_game row. </summary>
+        private int ArenaGrade(Player player)
+        {
+            return Math.Min((player.StarCount - 1) / 5, _tables.Rows("rank_game").Count - 1);
+        }
+
+        /// <summary> Player request 22: the reward of the grade reached, once (bit 1 &lt;&lt; grade of GetReward); grade 0 has none. </summary>
+        private void ArenaReward(Player player, int grade)
+        {
+            int bit = 1 << grade;
+            if (grade > 0 && grade == ArenaGrade(player) && (player.GetReward & bit) == 0)
+            {
+                JsonObject row = _tables.Rows("rank_game")[grade];
+                player.GetReward |= bit;
+                GiveList(player, Tables.Str(row, "ranking_id"), Tables.Str(row, "ranking_quantity"), 1);
+            }
+            SelfRank(player);
+        }
+
+        /// <summary> An arena game ended: each winner gains a star; everyone is told their rank. </summary>
+        private void ArenaEnd(Room room)
+        {
+            foreach (Player player in room.Players.Where(p => !p.Robot))
+            {
+                if ((room.WinType == 0 && player.State == 1) || (room.WinType == 1 && player.State == 2))
+                    player.StarCount++;
+                SelfRank(player);
+            }
+        }
+
+        /// <summary> Arena games won outside a test's view: stars added to the account of this name. </summary>
+        public void AddArenaStars(string name, int stars)
+        {
+            lock (this)
+                _byName[name].StarCount += stars;
+        }
+    }
+}
