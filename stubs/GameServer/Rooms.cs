@@ -208,7 +208,7 @@ namespace GameServer
         {
             if (room.State == 3 && room.Players.Any(p => p.State == 2) && !room.Players.Any(p => p.State == 1 && p.Life > 0))
                 room.StateTime = now - StateLength(room);
-            if (room.State == 3 && room.Players.Any(p => p.State == 1) && !room.Players.Any(p => p.State == 2 && p.Life > 0))
+            if (room.State == 3 && room.Players.Any(p => p.State == 1) && !room.Players.Any(p => p.State == 2 && (p.Life > 0 || p.ReviveAt > 0)))
                 room.StateTime = now - StateLength(room);
             if (room.State == 2 || room.State == 3)
                 MoveRobots(room, now);

@@ -175,6 +175,20 @@ namespace UnityEngine
         public bool isKinematic { get; set; }
         public bool freezeRotation { get; set; }
 
+        // a frame of its velocity, falling to the ground plane y = 0
+        internal void Move()
+        {
+            Vector3 p = transform.position + velocity * Time.deltaTime;
+            if (p.y > 0)
+                velocity += new Vector3(0, -9.81f * Time.deltaTime, 0);
+            else if (velocity.y < 0 || p.y < 0)
+            {
+                p.y = Mathf.Max(p.y, Mathf.Min(0, transform.position.y));
+                velocity = new Vector3(velocity.x, 0, velocity.z);
+            }
+            transform.position = p;
+        }
+
         public bool SweepTest(Vector3 direction, out RaycastHit hitInfo, float maxDistance)
         {
             hitInfo = default(RaycastHit);

@@ -49,6 +49,7 @@ namespace UnityEngine
                     mb.started = true;
                     Call(mb, "Start");
                 }
+            Physics.Step();
             foreach (Coroutine c in coroutines.ToArray())
                 if (!c.done && c.Ready())
                     c.Run();
@@ -275,11 +276,27 @@ namespace UnityEngine
                     Component n = g.AddComponent(c.GetType());
                     if (c is Behaviour b)
                         ((Behaviour)n).enabled = b.enabled;
+                    if (source.asset && (c is Collider || c.GetType().Assembly != typeof(Engine).Assembly))
+                        CopyValues(c, n);
                 }
             foreach (Transform t in source.transform.children)
                 CloneTree(t.gameObject).transform.SetParent(g.transform, false);
             g.SetActive(source.activeSelf);
             return g;
+        }
+
+        // what a prefab's collider or game component holds goes with each copy (a plain class member copied, not shared)
+        static void CopyValues(Component from, Component to)
+        {
+            MethodInfo copy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
+            for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    object value = f.GetValue(from);
+                    if (value != null && !f.FieldType.IsValueType && !(value is string) && !(value is Object) && !(value is Delegate) && !(value is IEnumerable))
+                        value = copy.Invoke(value, null);
+                    f.SetValue(to, value);
+                }
         }
 
         internal static void RequestScene(string name) { nextScene = name; }

@@ -158,7 +158,7 @@ namespace UnityEngine
                 if (type == typeof(TextAsset))
                     o = Array.IndexOf(texts, ext) >= 0 ? new TextAsset(File.ReadAllBytes(file)) : null;
                 else if (type == typeof(GameObject))
-                    o = Model(name);
+                    o = Model(name, ext == ".prefab" ? file : null);
                 else if (!type.IsAbstract)
                     o = (Object)Activator.CreateInstance(type, true);
                 if (o != null)
@@ -167,8 +167,9 @@ namespace UnityEngine
             }
         }
 
-        // a model that is not there: a blank one holding what the code reads from a model (a unit cube's renderer and mesh, a skinned renderer, an animator without clips, an animation, a particle system)
-        static GameObject Model(string name)
+        // a model that is not there: a blank one holding what the code reads from a model (a unit cube's renderer and mesh, a skinned renderer, an animator without clips, an animation, a particle system);
+        // a prefab file adds the components it lists, one a line: a type's name, then MEMBER=VALUE pairs (a member of a member as A.B)
+        static GameObject Model(string name, string prefab)
         {
             var g = new GameObject(name, true);
             g.AddComponent<MeshRenderer>();
@@ -177,7 +178,51 @@ namespace UnityEngine
             g.AddComponent<Animation>();
             g.AddComponent<SkinnedMeshRenderer>();
             g.AddComponent<ParticleSystem>();
+            foreach (string line in prefab == null ? new string[0] : File.ReadAllLines(prefab))
+            {
+                string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0 || words[0].StartsWith("#"))
+                    continue;
+                Type kind = null;
+                foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+                    if (kind == null && !a.IsDynamic)
+                        kind = Array.Find(a.GetExportedTypes(), t => t.Name == words[0] && typeof(Component).IsAssignableFrom(t));
+                if (kind == null)
+                {
+                    Debug.LogError("The prefab " + name + " lists " + words[0] + ", which is no component");
+                    continue;
+                }
+                object target = g.AddComponent(kind);
+                for (int i = 1; i < words.Length; i++)
+                {
+                    string[] pair = words[i].Split('=');
+                    string[] path = pair[0].Split('.');
+                    object owner = target;
+                    for (int k = 0; k < path.Length; k++)
+                    {
+                        var f = owner.GetType().GetField(path[k]);
+                        var p = f == null ? owner.GetType().GetProperty(path[k]) : null;
+                        Type memberType = f != null ? f.FieldType : p.PropertyType;
+                        if (k < path.Length - 1)
+                            owner = f != null ? f.GetValue(owner) : p.GetValue(owner);
+                        else
+                        {
+                            object value = memberType == typeof(Vector3) ? Vector(pair[1]) : Convert.ChangeType(pair[1], memberType, System.Globalization.CultureInfo.InvariantCulture);
+                            if (f != null)
+                                f.SetValue(owner, value);
+                            else
+                                p.SetValue(owner, value);
+                        }
+                    }
+                }
+            }
             return g;
+        }
+
+        static Vector3 Vector(string text)
+        {
+            float[] v = Array.ConvertAll(text.Split(','), n => float.Parse(n, System.Globalization.CultureInfo.InvariantCulture));
+            return new Vector3(v[0], v[1], v[2]);
         }
 
         public static void UnloadUnusedAssets()
@@ -285,24 +330,6 @@ namespace UnityEngine
         {
             this.origin = origin;
             this.direction = direction.normalized;
-        }
-    }
-
-    public struct RaycastHit
-    {
-        public Vector3 point { get; }
-        public float distance { get; }
-        public Collider collider { get; }
-        public Transform transform { get { return collider?.transform; } }
-    }
-
-    // no physics: nothing is ever hit
-    public static class Physics
-    {
-        public static bool Raycast(Ray ray, out RaycastHit hit)
-        {
-            hit = default(RaycastHit);
-            return false;
         }
     }
 
