@@ -214,7 +214,7 @@ namespace GameServer
             session.Send(256, new JsonObject { ["serverTime"] = Now() });
             Send(player, 1, new JsonObject { ["pd"] = PlayerData(player) });
             Send(player, 10, new JsonObject { ["taskData"] = Dict(player.Tasks) });
-            Send(player, 40, new JsonObject { ["milestoneData"] = new JsonObject() });
+            Send(player, 40, new JsonObject { ["milestoneData"] = EntryMilestones(player) });
             Send(player, 50, new JsonObject { ["mails"] = new JsonArray(player.Mails.Select(m => (JsonNode)m.DeepClone()).ToArray()) });
         }
 
@@ -324,7 +324,10 @@ namespace GameServer
                     Send(player, 52, new JsonObject { ["itemid"] = mailId });
                     break;
                 case 31:
-                    player.Feedback.Add(str);
+                    Feedback(player, str);
+                    break;
+                case 40:
+                    MilestoneReward(player, id);
                     break;
                 case 99:
                     player.Token = null;
