@@ -8,6 +8,12 @@ namespace FairyGUI
         public Color color = Color.black;
         public Color strokeColor = Color.black;
 
+        // a text field starts with an empty text, as FairyGUI's does
+        public GTextField()
+        {
+            text = string.Empty;
+        }
+
         // no font here: each line of the text counts as a 12-pixel font with 3 pixels between lines
         public float textHeight
         {
