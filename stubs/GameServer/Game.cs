@@ -444,7 +444,7 @@ namespace GameServer
                 _orders[orderId] = Tuple.Create(player.Uid, goodsId);
             }
             else if (goods != null && Pay(player, Tables.Int(goods, "resourcetype"), Tables.Int(goods, "goods_price")))
-                GiveList(player, Tables.Str(goods, "goods_itemid"), Tables.Str(goods, "goods_num"), 1);
+                GiveGoods(player, goods);
             Send(player, 13, new JsonObject { ["itemid"] = goodsId, ["orderId"] = orderId });
         }
 
@@ -458,7 +458,7 @@ namespace GameServer
                 _orders.Remove(orderId);
                 JsonObject goods = _tables.Row("shop", "goods_id", order.Item2);
                 OnPaid(_byUid[order.Item1], order.Item2);
-                GiveList(_byUid[order.Item1], Tables.Str(goods, "goods_itemid"), Tables.Str(goods, "goods_num"), 1);
+                GiveGoods(_byUid[order.Item1], goods);
             }
         }
 

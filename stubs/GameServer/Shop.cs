@@ -1,4 +1,4 @@
-// The hall's own answers beside the shop: the milestones (player request 40) and the feedback (player request 31).
+// The shop's goods as given, the milestones (player request 40) and the feedback (player request 31).
 using System;
 using System.Collections.Generic;
 using System.Text.Json.Nodes;
@@ -16,6 +16,16 @@ namespace GameServer
     internal partial class Game
     {
         private const int LOGIN_DAYS = 3;
+
+        /// <summary> A shop goods: each of its items, goods_num and the goods_giftnum beside it (the shop shows their sum). </summary>
+        private void GiveGoods(Player player, JsonObject goods)
+        {
+            List<int> ids = Tables.Ints(Tables.Str(goods, "goods_itemid"));
+            List<int> nums = Tables.Ints(Tables.Str(goods, "goods_num"));
+            List<int> gifts = Tables.Ints(Tables.Str(goods, "goods_giftnum"));
+            for (int i = 0; i < ids.Count && i < nums.Count; i++)
+                Give(player, ids[i], nums[i] + (i < gifts.Count ? gifts[i] : 0));
+        }
 
         /// <summary> Counts today's login and gives the milestone data the entry sends. </summary>
         private JsonObject EntryMilestones(Player player)

@@ -129,9 +129,9 @@ public class ActivityTests
                 Assert.DoesNotContain("Exception", l_out);
                 Assert.Contains("huodong_ban_sc_01 c1=1", Screen(l_out, 2));
                 Assert.Equal("1", Red(Screen(l_out, 2), "首充"));
-                // the first-charge gift (60 diamonds, 5000 gold) on top of the paid 300 diamonds; its tab is gone
+                // the first-charge gift (60 diamonds, 5000 gold) on top of the paid 300 (and 30 given) diamonds; its tab is gone
                 Assert.Contains("GTextField font_num_01 \"6000\"", Screen(l_out, 3));
-                Assert.Contains("GTextField font_num_02 \"460\"", Screen(l_out, 3));
+                Assert.Contains("GTextField font_num_02 \"490\"", Screen(l_out, 3));
                 Assert.DoesNotContain("\"首充\"", Screen(l_out, 3));
             }
         }
