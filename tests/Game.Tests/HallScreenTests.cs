@@ -21,6 +21,7 @@ public class HallScreenTests
         // 5000 gold and 500 given for 45 diamonds, shown by the reward prompt
         Assert.Contains("font_num_01 \"6500\"", l_bought);
         Assert.Contains("font_num_02 \"55\"", l_bought);
+        Assert.Contains("con_common_goumai_main2 Getprompt_Bg", l_bought);
         Assert.Contains("con_common_goumai_main1 Getprompt c1=1", l_bought);
         Assert.Contains("font_num \"x5500\"", l_bought);
         Assert.Contains("font_bqname \"金币\"", l_bought);
