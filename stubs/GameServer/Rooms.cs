@@ -73,6 +73,8 @@ namespace GameServer
             Room room = player.Room;
             if (protocol == 768)
             {
+                if (room != null && room.Mode == 5 && BossStruck(room, player, type, request))
+                    return;
                 if (room != null)
                     OnPlayerAction(room, player, type, request);
                 return;
