@@ -39,6 +39,7 @@ namespace GameServer
                     ["pos"] = Vector(new float[3]), ["speep"] = Vector(new float[3]), ["rotation"] = Vector(new float[3]),
                 } });
                 room.BossCharge = now + BOSS_CHARGE_MS;
+                room.BossAttack = 0;
                 return;
             }
             if (room.State != 3)
