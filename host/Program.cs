@@ -109,10 +109,12 @@ public static class Program
         }
     }
 
-    /// <summary> One finger: down on the object at PATH (at stage point X1 Y1, or its middle), moved to X2 Y2 over a few frames, held SECONDS, lifted. </summary>
+    /// <summary> One finger: down on the object at PATH ("Stage": on no UI object) (at stage point X1 Y1, or its middle), moved to X2 Y2 over a few frames, held SECONDS, lifted. </summary>
     private static void Drag(string[] p_words)
     {
-        GObject l_obj = p_words.Length > 1 ? Find(p_words[1]) : null;
+        // PATH "Stage": the bare scene, where no UI object is touched
+        bool l_scene = p_words.Length > 1 && p_words[1] == "Stage";
+        GObject l_obj = l_scene ? GRoot.inst : p_words.Length > 1 ? Find(p_words[1]) : null;
         if (l_obj == null)
         {
             Console.WriteLine("no object " + (p_words.Length > 1 ? p_words[1] : string.Empty));
@@ -126,15 +128,15 @@ public static class Program
         Vector2 l_from = p_words.Length > 3 ? new Vector2(l_n[0], l_n[1]) : l_obj.LocalToGlobal(new Vector2(l_obj.width / 2, l_obj.height / 2));
         Vector2 l_to = p_words.Length > 5 ? new Vector2(l_n[2], l_n[3]) : l_from;
         InputEvent l_evt = new InputEvent();
-        Stage.isTouchOnUI = true;
-        Stage.inst.touchTarget = l_obj.displayObject;
+        Stage.isTouchOnUI = !l_scene;
+        Stage.inst.touchTarget = l_scene ? null : l_obj.displayObject;
         for (int l_step = 0; l_step <= 5; l_step++)
         {
             Vector2 l_at = Vector2.Lerp(l_from, l_to, l_step / 5f);
             l_evt.x = l_at.x;
             l_evt.y = l_at.y;
             Stage.inst.touchPosition = l_at;
-            Touch(l_step == 0 ? l_obj.onTouchBegin : null, l_step == 0 ? Stage.inst.onTouchBegin : Stage.inst.onTouchMove, l_evt);
+            Touch(l_step == 0 && !l_scene ? l_obj.onTouchBegin : null, l_step == 0 ? Stage.inst.onTouchBegin : Stage.inst.onTouchMove, l_evt);
             Engine.Step();
             if (l_from == l_to)
             {
@@ -142,7 +144,7 @@ public static class Program
             }
         }
         Engine.Run(l_n[4]);
-        Touch(l_obj.onTouchEnd, Stage.inst.onTouchEnd, l_evt);
+        Touch(l_scene ? null : l_obj.onTouchEnd, Stage.inst.onTouchEnd, l_evt);
         Stage.isTouchOnUI = false;
         Stage.inst.touchTarget = null;
         Engine.Step();

@@ -460,6 +460,7 @@ public class GamePlayer : MonoBehaviourBase {
             && RoomDatRecorder.Instance.gameModel != GameModel.Free
             && RoomDatRecorder.Instance.gameModel != GameModel.Team
             && RoomDatRecorder.Instance.gameModel != GameModel.Boss
+            && RoomDatRecorder.Instance.gameModel != GameModel.Teach
             && RoomManager.Instance.mainPlayerState_gameingRecord!= enInGamePlayerState.playerStateModuleEnd)
         {
             if (RoomDatRecorder.Instance.gameModel != GameModel.Chase || uid!= LoginManager.Uid)

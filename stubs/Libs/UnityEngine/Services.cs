@@ -168,7 +168,7 @@ namespace UnityEngine
         }
 
         // a model that is not there: a blank one holding what the code reads from a model (a unit cube's renderer and mesh, a skinned renderer, an animator without clips, an animation, a particle system);
-        // a prefab file adds the components it lists, one a line: a type's name, then MEMBER=VALUE pairs (a member of a member as A.B)
+        // a prefab file adds the components it lists, one a line: a type's name, then MEMBER=VALUE pairs (a member of a member as A.B); "/A/B" starts a child
         static GameObject Model(string name, string prefab)
         {
             var g = new GameObject(name, true);
@@ -178,11 +178,24 @@ namespace UnityEngine
             g.AddComponent<Animation>();
             g.AddComponent<SkinnedMeshRenderer>();
             g.AddComponent<ParticleSystem>();
+            GameObject holder = g;
             foreach (string line in prefab == null ? new string[0] : File.ReadAllLines(prefab))
             {
                 string[] words = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
                 if (words.Length == 0 || words[0].StartsWith("#"))
                     continue;
+                // a line "/A/B" makes the child B of the child A, which the lines after it fill
+                if (words[0].StartsWith("/"))
+                {
+                    holder = g;
+                    foreach (string part in words[0].Substring(1).Split('/'))
+                    {
+                        Transform child = holder.transform.Find(part) ?? new GameObject(part, true).transform;
+                        child.SetParent(holder.transform, false);
+                        holder = child.gameObject;
+                    }
+                    continue;
+                }
                 Type kind = null;
                 foreach (System.Reflection.Assembly a in AppDomain.CurrentDomain.GetAssemblies())
                     if (kind == null && !a.IsDynamic)
@@ -192,7 +205,7 @@ namespace UnityEngine
                     Debug.LogError("The prefab " + name + " lists " + words[0] + ", which is no component");
                     continue;
                 }
-                object target = g.AddComponent(kind);
+                object target = holder.AddComponent(kind);
                 for (int i = 1; i < words.Length; i++)
                 {
                     string[] pair = words[i].Split('=');
