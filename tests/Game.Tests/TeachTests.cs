@@ -53,7 +53,7 @@ public class TeachTests
 
     /// <summary> The tutorial walked from a new account's nickname to its end: a swipe (step 7), walks into the light points
     /// (9 and 15 in the hiders' level, 26 in the seekers'), a strike on the box (31) and on the hider the arrow points at (36);
-    /// back in the hall the start button (41) and the VS list's teach mark (42) join a normal game. </summary>
+    /// back in the hall (the VS list the return opens closed) the start button (41) and the VS list's teach mark (42) join a normal game. </summary>
     [Fact]
     public void TutorialWalksToItsEnd()
     {
@@ -68,7 +68,7 @@ public class TeachTests
                 + "\nwait 1\nkey W down\nwait 2.4\nkey W up\nwait 0.5" + Taps(4)
                 + "\nwait 1\ndrag Stage 702 483\nwait 2" + Taps(8)
                 + "\nwait 1\ndrag Stage 406 477\nwait 4" + Taps(8)
-                + "\ntap uiMain/ms_button_03\nwait 1\ntap VS/teach\nwait 3\nscreen", l_server.Host, l_data);
+                + "\ntap VS/common_back_button\nwait 1\ntap uiMain/ms_button_03\nwait 1\ntap VS/teach\nwait 3\nscreen", l_server.Host, l_data);
             Assert.DoesNotContain("Exception", l_output);
             Assert.Contains("创建房间地图：room_tutorial\n", l_output.Replace("\r", ""));
             Assert.Contains("创建房间地图：room_tutorial2", l_output);
