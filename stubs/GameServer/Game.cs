@@ -214,7 +214,7 @@ namespace GameServer
             session.Send(256, new JsonObject { ["serverTime"] = Now() });
             Send(player, 1, new JsonObject { ["pd"] = PlayerData(player) });
             Send(player, 10, new JsonObject { ["taskData"] = Dict(player.Tasks) });
-            Send(player, 40, new JsonObject { ["milestoneData"] = new JsonObject() });
+            Send(player, 40, new JsonObject { ["milestoneData"] = Dict(player.Milestones) });
             Send(player, 50, new JsonObject { ["mails"] = new JsonArray(player.Mails.Select(m => (JsonNode)m.DeepClone()).ToArray()) });
         }
 

@@ -235,6 +235,7 @@ namespace GameServer
                     break;
                 case 2:
                     room.State = 3;
+                    room.SeekTime = now;
                     SendAll(room, 12, new JsonObject { ["time"] = now });
                     break;
                 case 3:

@@ -7,9 +7,9 @@ public class ViewNameAndLv : con_game_ban_tx {
     public override void ConstructFromXML(XML xml) {
         base.ConstructFromXML(xml);
 
-        AccountSystem.nickNameListener.AddListener(OnNickNameCallback);
-        AccountSystem.lvListener.AddListener(OnLvCallback);
-        AccountSystem.headIconListener.AddListener(OnHeadIconCallback);
+        AccountSystem.nickNameListener.AddListener(OnNickNameCallback, true);
+        AccountSystem.lvListener.AddListener(OnLvCallback, true);
+        AccountSystem.headIconListener.AddListener(OnHeadIconCallback, true);
     }
 
     public override void Dispose() {
