@@ -19,7 +19,6 @@ public class ResultTests
         {
             l_screen = p_run.Send("wait 0.5\nscreen");
             p_all.Append(l_screen);
-            System.IO.File.AppendAllText("/tmp/wt14_dbg.txt", l_screen);
         }
         return l_screen;
     }
@@ -42,7 +41,6 @@ public class ResultTests
             l_all.Append(l_run.Send("tap UIWIN/common_button_21\nwait 1\ntap VS/common_back_button\nwait 1"));
             string l_hall = l_run.Send("screen\ntap uiMain/main_Dailytasks_button\nwait 1\nscreen");
             l_all.Append(l_hall);
-            System.IO.File.WriteAllText("/tmp/wt14_all_" + System.Guid.NewGuid().ToString("N") + ".txt", l_all.ToString());
             Assert.DoesNotContain("Exception", l_all.ToString());
             // the robot seeks, the player hides the whole seek (20 s) unfound: the hiders win; the in-game name and level
             Assert.Matches("ViewNameAndLv game_hp\\s+GImage game_hp_00\\s+GTextField font_name \"Bobby\"(?:\\s+[^\\n]*)*?\\s+GTextField font_lv \"Lv.1\"", l_over);
@@ -83,7 +81,6 @@ public class ResultTests
                 l_all.Append(l_finder.Send("tap UILOSS/common_button_21\nwait 1\ntap VS/common_back_button\nwait 1"));
                 string l_hall = l_finder.Send("screen\ntap uiMain/main_button_07\nwait 1\nscreen");
                 l_all.Append(l_hall).Append(l_hiding.Result);
-                System.IO.File.WriteAllText("/tmp/wt14_all_" + System.Guid.NewGuid().ToString("N") + ".txt", l_all.ToString());
             Assert.DoesNotContain("Exception", l_all.ToString());
                 // the finder's loss page: nobody found (0, no reward for finds), the team's 50 gold, 50 in all; 10 exp
                 Assert.Contains("con_common_z_jiesuan_main1 UILOSS c1=5", l_result);
@@ -116,7 +113,6 @@ public class ResultTests
             l_all.Append(l_run.Send("tap UILOSS/common_button_21\nwait 1\ntap VS/common_back_button\nwait 1"));
             string l_hall = l_run.Send("screen");
             l_all.Append(l_hall);
-            System.IO.File.WriteAllText("/tmp/wt14_all_" + System.Guid.NewGuid().ToString("N") + ".txt", l_all.ToString());
             Assert.DoesNotContain("Exception", l_all.ToString());
             Assert.Contains("UILOSS", l_up);
             Assert.Contains("GTextField font_jy3 \"LV.2\"", l_up);
@@ -139,7 +135,6 @@ public class ResultTests
             l_all.Append(l_run.Send("tap UIsETTLE_TEAM/common_button_21\nwait 1\ntap VS/common_back_button\nwait 1"));
             string l_hall = l_run.Send("screen");
             l_all.Append(l_hall);
-            System.IO.File.WriteAllText("/tmp/wt14_all_" + System.Guid.NewGuid().ToString("N") + ".txt", l_all.ToString());
             Assert.DoesNotContain("Exception", l_all.ToString());
             // nobody found: 0 to 0, a draw; the team reward (50 gold, 10 exp) and 20 gold for 20 s hidden
             Assert.Contains("con_game_boss_jiesuan UIsETTLE_TEAM c1=2", l_result);
