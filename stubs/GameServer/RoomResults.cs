@@ -24,12 +24,6 @@ namespace GameServer
         public readonly List<RoomFind> Finds = new List<RoomFind>();
     }
 
-    internal partial class Player
-    {
-        /// <summary> milestone id - progress (-1 once its reward is taken) </summary>
-        public Dictionary<int, int> Milestones = new Dictionary<int, int>();
-    }
-
     internal partial class Game
     {
         private const int EXP = 103;
@@ -105,24 +99,23 @@ namespace GameServer
                 GiveList(player, Tables.Str(level, "reward_itemid"), Tables.Str(level, "item_count"), 1);
             }
             Send(player, 4, new JsonObject { ["lv"] = player.Lv, ["exp"] = player.Exp });
-            // daily tasks: parameter 1 counts games, 2 finds (-1: reward taken)
+            // daily tasks of a game (task_type 1 in one game, 2 and 3 in all): parameter 1 counts games, 2 finds (-1: reward taken)
             foreach (int id in player.Tasks.Keys.ToList())
             {
-                int parameter = Tables.Int(_tables.Row("dailytask", "dailytask_id", id), "task_parameter");
-                if (player.Tasks[id] != -1)
-                    player.Tasks[id] += parameter == 1 ? 1 : parameter == 2 ? kills : 0;
+                JsonObject task = _tables.Row("dailytask", "dailytask_id", id);
+                int type = Tables.Int(task, "task_type");
+                int parameter = Tables.Int(task, "task_parameter");
+                int count = parameter == 1 ? 1 : parameter == 2 ? kills : 0;
+                if (player.Tasks[id] != -1 && type >= 1 && type <= 3)
+                    player.Tasks[id] = type == 1 ? Math.Max(player.Tasks[id], count) : player.Tasks[id] + count;
             }
             Send(player, 10, new JsonObject { ["taskData"] = Dict(player.Tasks) });
-            // milestones: condition 1 the most finds in one game, 2 the games in all
-            foreach (JsonObject milestone in _tables.Rows("milestone"))
-            {
-                int id = Tables.Int(milestone, "milestone_id");
-                int progress;
-                player.Milestones.TryGetValue(id, out progress);
-                if (progress != -1)
-                    player.Milestones[id] = Tables.Int(milestone, "milestone_condition") == 1 ? Math.Max(progress, kills) : progress + 1;
-            }
-            Send(player, 40, new JsonObject { ["milestoneData"] = Dict(player.Milestones) });
+            // milestones by condition: 1 the most finds in one game, 2 the games in all
+            int most;
+            player.Milestones.TryGetValue(1, out most);
+            player.Milestones[1] = Math.Max(most, kills);
+            player.Milestones[2] = player.Milestones.TryGetValue(2, out most) ? most + 1 : 1;
+            Send(player, 40, new JsonObject { ["milestoneData"] = MilestoneData(player) });
             WishProgress(player, 2, 1);
             WishProgress(player, 1, kills);
             SendActivityData(player);

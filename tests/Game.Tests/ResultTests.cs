@@ -5,11 +5,11 @@ using Xunit;
 
 public class ResultTests
 {
-    /// <summary> From the uncovered hall (HostRun.HALL): the VS list opens at the team mode; three steps left is the normal mode. </summary>
-    private const string VS = "\ntap uiMain/ms_button_03\nwait 1\n";
-    private const string NORMAL = VS + "tap VS/hero_button_jt01\nwait 0.3\ntap VS/hero_button_jt01\nwait 0.3\ntap VS/hero_button_jt01\nwait 0.3\n";
+    /// <summary> From the uncovered hall (HostRun.HALL): the VS list opens at its sixth mode; one step left is the team mode, three the normal mode. </summary>
+    private const string LEFT = "\ntap uiMain/ms_button_03\nwait 1\ntap VS/hero_button_jt01\nwait 0.3\n";
+    private const string NORMAL = LEFT + "tap VS/hero_button_jt01\nwait 0.3\ntap VS/hero_button_jt01\nwait 0.3\n";
     private const string MATCH_NORMAL = NORMAL + "tap VS/list_duizhan/main_mode#2/main_mode_01";
-    private const string MATCH_TEAM = VS + "tap VS/list_duizhan/main_mode#5/main_mode_01";
+    private const string MATCH_TEAM = LEFT + "tap VS/list_duizhan/main_mode#4/main_mode_01";
 
     /// <summary> Runs the frames half a second at a time (at most two minutes) until the screen shows the text; returns that screen. </summary>
     private static string Until(HostRun p_run, StringBuilder p_all, string p_text)
@@ -90,9 +90,9 @@ public class ResultTests
                 Assert.Contains("GTextField font_num_03 \"50\"", l_page);
                 Assert.Contains("GTextField font_num_04 \"0\"", l_page);
                 Assert.Contains("GTextField font_jy \"10/40\"", l_result);
-                // the hall: 1050 gold; the milestone "10 games in all" counts one
+                // the hall: 1050 gold; the milestone "10 games in all" counts one (the client shows it with the row's item_num 1 added)
                 Assert.Contains("GTextField font_num_01 \"1050\"", l_hall);
-                Assert.Contains("\"1/10\"", l_hall);
+                Assert.Contains("\"2/10\"", l_hall);
             }
         }
         finally
