@@ -113,7 +113,7 @@ public class ViewFriendChat : BasePanelManager
     {
         _dat = p_data;
 
-        AccountSystem.friendChatListener.AddListener(OnChatCallback);
+        AccountSystem.friendChatListener.AddListener(OnChatCallback, true);
     }
 
     private void BtCloseCallback()
