@@ -1,6 +1,9 @@
 // The game server's chat (stand-in, protocol 1280): a room message or face goes to everyone in the sender's room,
-// a friend's message to both friends (kept for the friend until it reaches them, if they are away).
+// a friend's message to both friends (kept for the friend until it reaches them, if they are away); the world notice
+// (the notice board's rows of type 1) to each player once a session.
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 
@@ -10,6 +13,8 @@ namespace GameServer
     {
         /// <summary> Friends' messages to this player that have not reached it yet. </summary>
         public List<JsonObject> PendingChats = new List<JsonObject>();
+        /// <summary> The session the world notice went to. </summary>
+        public Session NoticeSession;
     }
 
     internal partial class Game
@@ -50,6 +55,26 @@ namespace GameServer
                 return;
             player.Session.Send(1280, new JsonObject { ["chattype"] = 4, ["datas"] = new JsonArray(Enumerable.Reverse(player.PendingChats).Select(c => (JsonNode)c).ToArray()) });
             player.PendingChats.Clear();
+        }
+
+        /// <summary> The world notice goes after the session's first heartbeat: the client times it by the server's time. </summary>
+        partial void OnWorldNotice(Session session)
+        {
+            Player player = session.Player;
+            if (player == null || player.Session != session || player.NoticeSession == session)
+                return;
+            player.NoticeSession = session;
+            string file = Path.Combine(AppContext.BaseDirectory, "Data", "notice", "notice.txt");
+            foreach (JsonNode row in JsonNode.Parse(File.ReadAllText(file)).AsArray().Where(r => (string)r[7] == "1"))
+                Send(player, 53, new JsonObject
+                {
+                    ["notice"] = new JsonObject
+                    {
+                        ["noticeTitle"] = (string)row[1], ["noticeContent"] = (string)row[2], ["startTime"] = (string)row[3], ["endTime"] = (string)row[4],
+                        ["timeDelay"] = (string)row[5], ["image"] = (string)row[6], ["noticetype"] = (string)row[7], ["interval"] = (string)row[8],
+                        ["starthour"] = (string)row[9], ["endhour"] = (string)row[10],
+                    },
+                });
         }
     }
 }

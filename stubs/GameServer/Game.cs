@@ -141,6 +141,7 @@ namespace GameServer
                 {
                     session.Send(0, new JsonObject { ["servertime"] = Now(), ["clienttime"] = Tables.Long(request, "time") });
                     OnHeartbeat(session);
+                    OnWorldNotice(session);
                     return;
                 }
                 if (protocol == 256)
@@ -188,6 +189,8 @@ namespace GameServer
         partial void OnPaid(Player player, int goodsId);
         /// <summary> A heartbeat was answered on this session (the client now knows the server's time). </summary>
         partial void OnHeartbeat(Session session);
+        /// <summary> The same, for the world notice. </summary>
+        partial void OnWorldNotice(Session session);
 
         /// <summary> Runs the timers of the rooms; the server calls it a few times a second. </summary>
         public void Tick()
