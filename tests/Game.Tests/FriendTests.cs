@@ -7,19 +7,33 @@ public class FriendTests
     private const string FRIENDS = "\ntap uiMain/main_button_08\nwait 1\n";
     private const string SEARCH = "viewfriend/Friend_ban_04/";
     private const string FRIEND = "viewfriend/list_friend_01/Friend_ban_01/";
+    /// <summary> From the hall: the VS list, turned to the normal mode, which is tapped. </summary>
+    private const string MATCH = "\ntap uiMain/ms_button_03\nwait 1\ntap VS/hero_button_jt01\ntap VS/hero_button_jt01\ntap VS/hero_button_jt01\n"
+        + "tap VS/list_duizhan/main_mode#2/main_mode_01\n";
+    private const string TALK = "GamingOnlooker/game_ban_talk/";
 
     private static string Screen(string p_output, int p_index)
     {
         return p_output.Split("> screen")[p_index];
     }
 
+    private static readonly string CAROL_HALL = HostRun.HALL.Replace("alice", "bob").Replace("Bobby", "Carol");
+
+    /// <summary> Sends commands to two starts at once; what each printed. </summary>
+    private static string[] Both(HostRun p_bobby, string p_bobbyCommands, HostRun p_carol, string p_carolCommands)
+    {
+        Task<string> l_carol = Task.Run(() => p_carol.Send(p_carolCommands));
+        string l_bobby = p_bobby.Send(p_bobbyCommands);
+        return new[] { l_bobby, l_carol.Result };
+    }
+
     /// <summary> Bobby (account alice) and Carol (account bob) reach the hall side by side; Bobby finds Carol by name
     /// and asks, Carol accepts. Screens: Bobby 1 found, 2 asked; Carol 1 hall, 2 friends, 3 accepted. </summary>
     private static void MakeFriends(HostRun p_bobby, HostRun p_carol, out string p_bobbyOut, out string p_carolOut)
     {
-        Task<string> l_carolHall = Task.Run(() => p_carol.Send(HostRun.HALL.Replace("alice", "bob").Replace("Bobby", "Carol")));
-        p_bobbyOut = p_bobby.Send(HostRun.HALL);
-        p_carolOut = l_carolHall.Result;
+        string[] l_out = Both(p_bobby, HostRun.HALL, p_carol, CAROL_HALL);
+        p_bobbyOut = l_out[0];
+        p_carolOut = l_out[1];
         p_bobbyOut += p_bobby.Send(FRIENDS + "type " + SEARCH + "common_shaizi_button Carol\ntap " + SEARCH + "Friend_button_fdj\nwait 0.5\nscreen\n"
             + "tap viewfriend/list_friend_03/Friend_ban_03/apply\nwait 0.5\nscreen");
         p_carolOut += p_carol.Send("wait 1\nscreen" + FRIENDS + "screen\ntap viewfriend/list_friend_02/Friend_ban_02/Friend_button_\nwait 1\nscreen");
@@ -161,6 +175,35 @@ public class FriendTests
             Assert.Contains("con_main_main UIMain", Screen(l_out, 1));
             Assert.Matches("con_Worldnotice_main NoticePanel\\s+GImage n0\\s+GImage n1\\s+GList list_01\\s+con_Worldnotice_ban_01 Worldnotice_ban_01\\s+GRichTextField font_newname \"世界公告新赛季开始了!\"", Screen(l_out, 1));
             Assert.DoesNotContain("ViewGongGao", Screen(l_out, 2));
+        }
+        finally
+        {
+            l_server.Stop();
+        }
+    }
+
+    [Fact]
+    public void RoomChatReachesTheOthersInTheRoom()
+    {
+        GameServer.Server l_server = CoverTests.StartServer();
+        try
+        {
+            using (HostRun l_bobby = new HostRun(l_server.Host))
+            using (HostRun l_carol = new HostRun(l_server.Host))
+            {
+                // both reach the hall, then match at once into the normal room; they chat while it gets ready
+                Both(l_bobby, HostRun.HALL, l_carol, CAROL_HALL);
+                string[] l_out = Both(l_bobby, MATCH + "wait 2\ntype " + TALK + "font_talk01 hello\ntap " + TALK + "game_button_fasong\nwait 0.5\nscreen",
+                    l_carol, MATCH + "wait 2");
+                string l_bobbyOut = l_out[0];
+                string l_carolOut = l_out[1] + l_carol.Send("wait 0.5\nscreen");
+                Assert.DoesNotContain("Exception", l_bobbyOut + l_carolOut);
+                // Bobby's own line; Carol gets it from Bobby, unread while her chat is folded
+                Assert.Matches("chatItem c1=1(?:\\s+[^\\n]*)*?\\s+GTextField mes_name_02 \"Bobby\"\\s+GTextField mes_talk_02 \"hello\"", Screen(l_bobbyOut, 1));
+                Assert.Contains("GTextField font_talk \"Bobby: hello\"", Screen(l_carolOut, 1));
+                Assert.Matches("game_button_news button=up c1=1(?:\\s+\\w+ \\w+)*?\\s+GTextField font_num \"1\"", Screen(l_carolOut, 1));
+                Assert.Matches("chatItem c1=0(?:\\s+[^\\n]*)*?\\s+GTextField mes_name_01 \"Bobby\"\\s+GTextField mes_talk_01 \"hello\"", Screen(l_carolOut, 1));
+            }
         }
         finally
         {
