@@ -217,7 +217,7 @@ namespace GameServer
             session.Send(256, new JsonObject { ["serverTime"] = Now() });
             Send(player, 1, new JsonObject { ["pd"] = PlayerData(player) });
             Send(player, 10, new JsonObject { ["taskData"] = Dict(player.Tasks) });
-            Send(player, 40, new JsonObject { ["milestoneData"] = new JsonObject() });
+            Send(player, 40, new JsonObject { ["milestoneData"] = EntryMilestones(player) });
             Send(player, 50, new JsonObject { ["mails"] = new JsonArray(player.Mails.Select(m => (JsonNode)m.DeepClone()).ToArray()) });
         }
 
@@ -327,7 +327,10 @@ namespace GameServer
                     Send(player, 52, new JsonObject { ["itemid"] = mailId });
                     break;
                 case 31:
-                    player.Feedback.Add(str);
+                    Feedback(player, str);
+                    break;
+                case 40:
+                    MilestoneReward(player, id);
                     break;
                 case 99:
                     player.Token = null;
@@ -444,7 +447,7 @@ namespace GameServer
                 _orders[orderId] = Tuple.Create(player.Uid, goodsId);
             }
             else if (goods != null && Pay(player, Tables.Int(goods, "resourcetype"), Tables.Int(goods, "goods_price")))
-                GiveList(player, Tables.Str(goods, "goods_itemid"), Tables.Str(goods, "goods_num"), 1);
+                GiveGoods(player, goods);
             Send(player, 13, new JsonObject { ["itemid"] = goodsId, ["orderId"] = orderId });
         }
 
@@ -458,7 +461,7 @@ namespace GameServer
                 _orders.Remove(orderId);
                 JsonObject goods = _tables.Row("shop", "goods_id", order.Item2);
                 OnPaid(_byUid[order.Item1], order.Item2);
-                GiveList(_byUid[order.Item1], Tables.Str(goods, "goods_itemid"), Tables.Str(goods, "goods_num"), 1);
+                GiveGoods(_byUid[order.Item1], goods);
             }
         }
 
