@@ -52,7 +52,8 @@ namespace GameServer
             int winTeam = scores[0] > scores[1] ? 0 : scores[1] > scores[0] ? 1 : -1;
             int alive = hiders.Count(h => !room.Finds.Any(f => f.Hider == h));
             JsonArray results = new JsonArray();
-            foreach (Player player in room.Players)
+            // those who came in during the round only watch: no result, no reward
+            foreach (Player player in room.Players.Where(p => p.State == 2 || hiders.Contains(p)))
             {
                 bool hider = hiders.Contains(player);
                 RoomFind found = room.Finds.FirstOrDefault(f => f.Hider == player);
