@@ -108,8 +108,8 @@ namespace UnityEngine
             set { own = value; }
         }
 
-        // a mesh renderer draws a unit cube
-        public Bounds bounds { get { return new Bounds(transform.position, this is MeshRenderer ? transform.lossyScale : Vector3.zero); } }
+        // a mesh renderer (or a skinned one) draws a unit cube
+        public Bounds bounds { get { return new Bounds(transform.position, this is MeshRenderer || this is SkinnedMeshRenderer ? transform.lossyScale : Vector3.zero); } }
     }
 
     public class MeshRenderer : Renderer

@@ -174,7 +174,7 @@ namespace UnityEngine
         static bool Overlap(float[] a, float[] b)
         {
             for (int k = 0; k < 3; k++)
-                if (a[k] > b[k + 3] || b[k] > a[k + 3])
+                if (!(a[k] <= b[k + 3] && b[k] <= a[k + 3]))
                     return false;
             return true;
         }

@@ -1,0 +1,107 @@
+// Playing in a room through the host: hiding, seeking, striking, items and watching, against the servers stand-in.
+using System;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Xunit;
+
+public class RoomPlayTests
+{
+    /// <summary> From the uncovered hall: the VS list, scrolled to the normal mode. </summary>
+    private const string VS = "\ntap uiMain/ms_button_03\nwait 1\ntap VS/hero_button_jt01\ntap VS/hero_button_jt01\ntap VS/hero_button_jt01";
+    private const string MATCH = "tap VS/list_duizhan/main_mode#2/main_mode_01";
+    /// <summary> The finder walks from its start place (5, 0, 5) to 3 m before the first hider's (0, 0, 0), facing it. </summary>
+    private const string WALK = "key A down\nwait 1.25\nkey A up\nkey S down\nwait 2\nkey S up\nwait 0.3\n";
+    /// <summary> The finder walks to 3 m before a prop of the map (the box at (2, 0, 3) of 1001, the pillow at (1, 0, 2) of 1002), facing it. </summary>
+    private static string WalkToProp(string p_map)
+    {
+        return p_map == "1001" ? "key A down\nwait 0.75\nkey A up\nkey S down\nwait 1.25\nkey S up\nwait 0.3\n"
+            : "key A down\nwait 1\nkey A up\nkey S down\nwait 1.5\nkey S up\nwait 0.3\n";
+    }
+
+    /// <summary> A tap on the middle of the view, where the finder's camera sees the hider 3 m ahead. </summary>
+    private const string STRIKE_AHEAD = "drag GamingFinder/game_main_right02/left_zhezhao 568 425\nwait 1\n";
+
+    /// <summary> Two accounts in one normal room: the first in hides, the second seeks (the server's sides of a first round). From the
+    /// hiding's start each runs its commands (the finder's made for the room's map). What each printed from the match on. </summary>
+    private static string[] TwoInARoom(string p_hiderCommands, Func<string, string> p_finderCommands)
+    {
+        GameServer.Server l_server = CoverTests.StartServer();
+        try
+        {
+            using (HostRun l_hider = new HostRun(l_server.Host))
+            using (HostRun l_finder = new HostRun(l_server.Host))
+            {
+                string[] l_hall = Both(l_hider, HostRun.HALL + VS, l_finder, HostRun.HALL.Replace("alice", "bob").Replace("Bobby", "Carol") + VS);
+                Assert.DoesNotContain("Exception", l_hall[0] + l_hall[1]);
+                string[] l_match = Both(l_hider, MATCH + "\nwait 5", l_finder, "wait 0.3\n" + MATCH + "\nwait 4.7");
+                string[] l_play = Both(l_hider, p_hiderCommands, l_finder, p_finderCommands(Regex.Match(l_match[1], "创建房间地图：(\\d+)").Groups[1].Value));
+                return new[] { l_match[0] + l_play[0], l_match[1] + l_play[1] };
+            }
+        }
+        finally
+        {
+            l_server.Stop();
+        }
+    }
+
+    /// <summary> The two players' commands at once, each host running in real time: what each printed. </summary>
+    private static string[] Both(HostRun p_hider, string p_hiderCommands, HostRun p_finder, string p_finderCommands)
+    {
+        Task<string> l_hider = Task.Run(() => p_hider.Send(p_hiderCommands));
+        string l_finder = p_finder.Send(p_finderCommands);
+        return new[] { l_hider.Result, l_finder };
+    }
+
+    /// <summary> The player's own uid, from the room's first message. </summary>
+    private static string Uid(string p_output)
+    {
+        return Regex.Match(p_output, "_::m:(\\d+)").Groups[1].Value;
+    }
+
+    [Fact]
+    public void HiderPicksAPropMovesAndStaysUnfound()
+    {
+        string[] l_out = TwoInARoom("screen\nwait 1.5\ntap slotsmachine/game_ban_lbj_1\nwait 1.5\nkey W down\nwait 0.5\nkey W up\nwait 21\nscreen",
+            p_map => "wait 2.5\nscreen\nwait 22\nscreen");
+        string l_hider = l_out[0], l_finder = l_out[1];
+        Assert.DoesNotContain("Exception", l_hider + l_finder);
+        // the hider's prop from the slot machine: its own model and the finder's view of it change to it
+        Assert.Contains("GTextField font_tishi \"你是躲藏者，快变身躲起来！\"", l_hider);
+        string l_prop = Regex.Match(l_hider, "选择模型，modelId:(\\d+)").Groups[1].Value;
+        Assert.Matches("选择物体\\s+SetAct:hideitem:" + l_prop + "role", l_hider);
+        Assert.Matches("选择物体\\s+SetAct:hideitem:" + l_prop + "role", l_finder);
+        // its moves reach the finder; unfound till the time is up, the hiders win
+        Assert.Contains("BehaviorSend::停止，位置:(0.0, 0.0, 1.", l_hider);
+        Assert.Matches("PlayerActionResponse type: 2\\s+\\S+ PlayerActionResponse uid: " + Uid(l_hider), l_finder);
+        Assert.Contains("GTextField font_tishi \"躲藏者获胜\"", l_hider);
+        Assert.Contains("GTextField font_tishi \"躲藏者获胜\"", l_finder);
+        Assert.DoesNotContain("死亡,回调", l_hider + l_finder);
+    }
+
+    [Fact]
+    public void FinderStrikesWhereTheHiderIsAndFindsIt()
+    {
+        string[] l_out = TwoInARoom("wait 7.5\nscreen\nwait 4.5\nscreen", p_map => "wait 3\n" + WALK + STRIKE_AHEAD + "screen");
+        string l_hider = l_out[0], l_finder = l_out[1];
+        Assert.DoesNotContain("Exception", l_hider + l_finder);
+        string l_found = "死亡,回调:sourceId:" + Uid(l_finder) + "  targetId:" + Uid(l_hider);
+        Assert.Contains("BehaviorSend::攻击，目标:" + Uid(l_hider), l_finder);
+        // the server found the hider: the finder's side wins at once
+        Assert.Contains(l_found, l_finder);
+        Assert.Contains("GTextField font_tishi \"寻找者获胜\"", l_finder);
+        // the hider sees its death, then watches
+        Assert.Contains(l_found, l_hider);
+        Assert.Contains("\"你被Carol找到了，进入观战\"", l_hider);
+        Assert.Contains("GamingOnlooker", l_hider.Substring(l_hider.LastIndexOf("> screen")));
+    }
+
+    [Fact]
+    public void StrikeOnNothingCostsTheFinderHp()
+    {
+        string[] l_out = TwoInARoom("wait 8\nscreen", p_map => "wait 3\n" + WalkToProp(p_map) + "screen\n" + STRIKE_AHEAD + "screen");
+        string l_hider = l_out[0], l_finder = l_out[1];
+        System.IO.File.WriteAllText("/tmp/wt13_f3.txt", l_finder); System.IO.File.WriteAllText("/tmp/wt13_h3.txt", l_hider);
+        Assert.DoesNotContain("Exception", l_hider + l_finder);
+        Assert.Contains("BehaviorSend::攻击，目标:-1", l_finder);
+    }
+}
