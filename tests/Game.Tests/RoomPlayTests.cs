@@ -100,8 +100,50 @@ public class RoomPlayTests
     {
         string[] l_out = TwoInARoom("wait 8\nscreen", p_map => "wait 3\n" + WalkToProp(p_map) + "screen\n" + STRIKE_AHEAD + "screen");
         string l_hider = l_out[0], l_finder = l_out[1];
-        System.IO.File.WriteAllText("/tmp/wt13_f3.txt", l_finder); System.IO.File.WriteAllText("/tmp/wt13_h3.txt", l_hider);
         Assert.DoesNotContain("Exception", l_hider + l_finder);
+        // the strike lands on the map's prop, no player: the server takes attackfailed_hpdown (1) of the finder's 10 hp
         Assert.Contains("BehaviorSend::攻击，目标:-1", l_finder);
+        string l_before = l_finder.Split("> screen")[1], l_after = l_finder.Split("> screen")[2];
+        Assert.Contains("con_game_hp_new game_hp_new_10 c1=0", l_before);
+        Assert.Contains("con_game_hp_new game_hp_new_09 c1=0", l_after);
+        Assert.Contains("con_game_hp_new game_hp_new_10 c1=1", l_after);
+        Assert.DoesNotContain("死亡,回调", l_hider + l_finder);
+    }
+
+    [Fact]
+    public void TimeBarAndCampPromptFollowTheRoom()
+    {
+        string l_out = HostRun.Run(HostRun.HALL + VS + "\n" + MATCH + "\nwait 2.5\nscreen\nwait 2.5\nscreen\nwait 4\nscreen\nwait 20\nscreen");
+        string[] l_screen = l_out.Split("> screen");
+        Assert.DoesNotContain("Exception", l_out);
+        // ready and hide: the time bar counts the state's seconds down; at the hide the camp prompt tells the side
+        Assert.Matches("con_game_time timeview\\s+GTextField font_time_num2 \"[1-3]\"", l_screen[1]);
+        Assert.Contains("\"准备阶段，请选择要变身的物体\"", l_screen[1]);
+        Assert.Matches("con_game_time timeview\\s+GTextField font_time_num2 \"[1-3]\"", l_screen[2]);
+        Assert.Contains("con_game_main_qiehuan ViewCampPrompt c1=0", l_screen[2]);
+        Assert.Contains("\"你是躲藏者，快变身躲起来！\"", l_screen[2]);
+        // the seek: the hider's own clock counts its 20 seconds, the bar is empty, the prompt gone
+        Assert.Matches("GTextField font_time_num \"1[5-9]\"", l_screen[3]);
+        Assert.Matches("con_game_time timeview\\s+GTextField font_time_num2\\n", l_screen[3]);
+        Assert.DoesNotContain("ViewCampPrompt", l_screen[3]);
+        // time is up: the end's camp prompt and who won
+        Assert.Contains("GTextField font_time_num \"0\"", l_screen[4]);
+        Assert.Contains("con_game_main_qiehuan ViewCampPrompt c1=1", l_screen[4]);
+        Assert.Contains("\"躲藏者获胜\"", l_screen[4]);
+    }
+
+    [Fact]
+    public void HiderPicksUpAnItemAndUsesIt()
+    {
+        string l_out = HostRun.Run(HostRun.HALL + VS + "\n" + MATCH + "\nwait 9.8\nkey W down\nwait 0.4\nkey W up\nwait 0.5\nscreen\n"
+            + "drag GamingHider/game_daoju\nwait 0.5\nscreen");
+        string[] l_screen = l_out.Split("> screen");
+        Assert.DoesNotContain("Exception", l_out);
+        // the server's items appear in the seek; walking onto the first, the hider gets it, then uses it
+        Assert.Contains("出现道具:3001001", l_out);
+        Assert.Contains("获得道具Callback:3001001", l_out);
+        Assert.Contains("con_game_kuang_dj game_daoju", l_screen[1]);
+        Assert.Contains("使用道具:3001001", l_screen[1]);
+        Assert.DoesNotContain("game_daoju", l_screen[2]);
     }
 }
