@@ -9,6 +9,8 @@ public class RoomPlayTests
     /// <summary> From the uncovered hall: the VS list, scrolled to the normal mode. </summary>
     private const string VS = "\ntap uiMain/ms_button_03\nwait 1\ntap VS/hero_button_jt01\ntap VS/hero_button_jt01\ntap VS/hero_button_jt01";
     private const string MATCH = "tap VS/list_duizhan/main_mode#2/main_mode_01";
+    /// <summary> From the uncovered hall: the VS list scrolled to the team mode | its match. </summary>
+    private const string TEAM = "\ntap uiMain/ms_button_03\nwait 1\ntap VS/hero_button_jt01\ntap VS/hero_button_jt01|tap VS/list_duizhan/main_mode#3/main_mode_01";
     /// <summary> The finder walks from its start place (5, 0, 5) to 3 m before the first hider's (0, 0, 0), facing it. </summary>
     private const string WALK = "key A down\nwait 1.25\nkey A up\nkey S down\nwait 2\nkey S up\nwait 0.3\n";
     /// <summary> The finder walks to 3 m before a prop of the map (the box at (2, 0, 3) of 1001, the pillow at (1, 0, 2) of 1002), facing it. </summary>
@@ -23,7 +25,7 @@ public class RoomPlayTests
 
     /// <summary> Two accounts in one normal room: the first in hides, the second seeks (the server's sides of a first round). From the
     /// hiding's start each runs its commands (the finder's made for the room's map). What each printed from the match on. </summary>
-    private static string[] TwoInARoom(string p_hiderCommands, Func<string, string> p_finderCommands)
+    private static string[] TwoInARoom(string p_hiderCommands, Func<string, string> p_finderCommands, string p_mode = VS + "|" + MATCH)
     {
         GameServer.Server l_server = CoverTests.StartServer();
         try
@@ -31,9 +33,10 @@ public class RoomPlayTests
             using (HostRun l_hider = new HostRun(l_server.Host))
             using (HostRun l_finder = new HostRun(l_server.Host))
             {
-                string[] l_hall = Both(l_hider, HostRun.HALL + VS, l_finder, HostRun.HALL.Replace("alice", "bob").Replace("Bobby", "Carol") + VS);
+                string[] l_mode = p_mode.Split('|');
+                string[] l_hall = Both(l_hider, HostRun.HALL + l_mode[0], l_finder, HostRun.HALL.Replace("alice", "bob").Replace("Bobby", "Carol") + l_mode[0]);
                 Assert.DoesNotContain("Exception", l_hall[0] + l_hall[1]);
-                string[] l_match = Both(l_hider, MATCH + "\nwait 5", l_finder, "wait 0.3\n" + MATCH + "\nwait 4.7");
+                string[] l_match = Both(l_hider, l_mode[1] + "\nwait 5", l_finder, "wait 0.3\n" + l_mode[1] + "\nwait 4.7");
                 string[] l_play = Both(l_hider, p_hiderCommands, l_finder, p_finderCommands(Regex.Match(l_match[1], "创建房间地图：(\\d+)").Groups[1].Value));
                 return new[] { l_match[0] + l_play[0], l_match[1] + l_play[1] };
             }
@@ -145,5 +148,24 @@ public class RoomPlayTests
         Assert.Contains("con_game_kuang_dj game_daoju", l_screen[1]);
         Assert.Contains("使用道具:3001001", l_screen[1]);
         Assert.DoesNotContain("game_daoju", l_screen[2]);
+    }
+
+    [Fact]
+    public void TeamFinderOutOfHpComesBack()
+    {
+        string l_strikes = string.Concat(System.Linq.Enumerable.Repeat(STRIKE_AHEAD, 10));
+        string[] l_out = TwoInARoom("wait 18", p_map => "wait 2.7\n" + WalkToProp(p_map) + l_strikes + "screen\nwait 3.5\nscreen", TEAM);
+        string l_hider = l_out[0], l_finder = l_out[1];
+        string[] l_screen = l_finder.Split("> screen");
+        Assert.DoesNotContain("Exception", l_hider + l_finder);
+        // ten strikes on the map's prop take the finder's ten hp: out, it waits team_die_cd (3) seconds to come back
+        Assert.Contains("死亡,回调:sourceId:" + Uid(l_finder) + "  targetId:" + Uid(l_finder), l_finder);
+        Assert.Contains("\"你被淘汰了，等待复活\"", l_screen[1]);
+        Assert.Contains("con_game_hp_new game_hp_new_01 c1=1", l_screen[1]);
+        Assert.Matches("ViewRevive(\\s+\\S+ \\S+)*?\\s+GTextField font_bt \"[1-3]\"", l_screen[1]);
+        // the server gives its hp back: the bar is full, the revive screen gone, the room still seeking
+        Assert.Contains("con_game_hp_new game_hp_new_10 c1=0", l_screen[2]);
+        Assert.DoesNotContain("ViewRevive", l_screen[2]);
+        Assert.DoesNotContain("RoomState:over", l_finder);
     }
 }
