@@ -10,7 +10,7 @@ public class RoomPlayTests
     private const string VS = "\ntap uiMain/ms_button_03\nwait 1\ntap VS/hero_button_jt01\ntap VS/hero_button_jt01\ntap VS/hero_button_jt01";
     private const string MATCH = "tap VS/list_duizhan/main_mode#2/main_mode_01";
     /// <summary> From the uncovered hall: the VS list scrolled to the team mode | its match. </summary>
-    private const string TEAM = "\ntap uiMain/ms_button_03\nwait 1\ntap VS/hero_button_jt01\ntap VS/hero_button_jt01|tap VS/list_duizhan/main_mode#3/main_mode_01";
+    private const string TEAM = "\ntap uiMain/ms_button_03\nwait 1\ntap VS/hero_button_jt01|tap VS/list_duizhan/main_mode#4/main_mode_01";
     /// <summary> The finder walks from its start place (5, 0, 5) to 3 m before the first hider's (0, 0, 0), facing it. </summary>
     private const string WALK = "key A down\nwait 1.25\nkey A up\nkey S down\nwait 2\nkey S up\nwait 0.3\n";
     /// <summary> The finder walks to 3 m before a prop of the map (the box at (2, 0, 3) of 1001, the pillow at (1, 0, 2) of 1002), facing it. </summary>
