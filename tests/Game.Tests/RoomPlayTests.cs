@@ -1,5 +1,6 @@
 // Playing in a room through the host: hiding, seeking, striking, items and watching, against the servers stand-in.
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Xunit;
@@ -13,6 +14,9 @@ public class RoomPlayTests
     private const string TEAM = "\ntap uiMain/ms_button_03\nwait 1\ntap VS/hero_button_jt01|tap VS/list_duizhan/main_mode#4/main_mode_01";
     /// <summary> The finder walks from its start place (5, 0, 5) to 3 m before the first hider's (0, 0, 0), facing it. </summary>
     private const string WALK = "key A down\nwait 1.25\nkey A up\nkey S down\nwait 2\nkey S up\nwait 0.3\n";
+    /// <summary> A tap on the middle of the view, where the finder's camera sees what stands 3 m ahead. </summary>
+    private const string STRIKE_AHEAD = "drag GamingFinder/game_main_right02/left_zhezhao 568 425\nwait 1\n";
+
     /// <summary> The finder walks to 3 m before a prop of the map (the box at (2, 0, 3) of 1001, the pillow at (1, 0, 2) of 1002), facing it. </summary>
     private static string WalkToProp(string p_map)
     {
@@ -20,10 +24,7 @@ public class RoomPlayTests
             : "key A down\nwait 1\nkey A up\nkey S down\nwait 1.5\nkey S up\nwait 0.3\n";
     }
 
-    /// <summary> A tap on the middle of the view, where the finder's camera sees the hider 3 m ahead. </summary>
-    private const string STRIKE_AHEAD = "drag GamingFinder/game_main_right02/left_zhezhao 568 425\nwait 1\n";
-
-    /// <summary> Two accounts in one normal room: the first in hides, the second seeks (the server's sides of a first round). From the
+    /// <summary> Two accounts in one room of the mode (VS scroll | match; the normal one if not named): the first in hides, the second seeks (the server's sides of a first round). From the
     /// hiding's start each runs its commands (the finder's made for the room's map). What each printed from the match on. </summary>
     private static string[] TwoInARoom(string p_hiderCommands, Func<string, string> p_finderCommands, string p_mode = VS + "|" + MATCH)
     {
@@ -153,7 +154,7 @@ public class RoomPlayTests
     [Fact]
     public void TeamFinderOutOfHpComesBack()
     {
-        string l_strikes = string.Concat(System.Linq.Enumerable.Repeat(STRIKE_AHEAD, 10));
+        string l_strikes = string.Concat(Enumerable.Repeat(STRIKE_AHEAD, 10));
         string[] l_out = TwoInARoom("wait 18", p_map => "wait 2.7\n" + WalkToProp(p_map) + l_strikes + "screen\nwait 3.5\nscreen", TEAM);
         string l_hider = l_out[0], l_finder = l_out[1];
         string[] l_screen = l_finder.Split("> screen");
