@@ -169,4 +169,21 @@ public class RoomPlayTests
         Assert.DoesNotContain("ViewRevive", l_screen[2]);
         Assert.DoesNotContain("RoomState:over", l_finder);
     }
+
+    [Fact]
+    public void NormalFinderOutOfHpIsOut()
+    {
+        string l_strikes = string.Concat(Enumerable.Repeat(STRIKE_AHEAD, 10));
+        string[] l_out = TwoInARoom("wait 18", p_map => "wait 2.7\n" + WalkToProp(p_map) + l_strikes + "wait 3.5\nscreen");
+        string l_hider = l_out[0], l_finder = l_out[1];
+        Assert.DoesNotContain("Exception", l_hider + l_finder);
+        // the normal mode brings no one back: the last finder out ends the seek at once, the finder watches and has lost
+        string l_screen = l_finder.Substring(l_finder.LastIndexOf("> screen"));
+        Assert.Contains("死亡,回调:sourceId:" + Uid(l_finder) + "  targetId:" + Uid(l_finder), l_finder);
+        Assert.Contains("RoomState:over", l_finder);
+        Assert.DoesNotContain("ViewRevive", l_finder);
+        Assert.Contains("GTextField font_tishi2 \"你被淘汰了\"", l_screen);
+        Assert.Contains("GamingOnlooker", l_screen);
+        Assert.Contains("UILOSS", l_screen);
+    }
 }
