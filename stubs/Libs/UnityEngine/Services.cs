@@ -1,4 +1,4 @@
-// Stands in for UnityEngine's services: Time, Debug, PlayerPrefs, Application, Resources, WWW, Input, Physics, Screen, Android classes, attributes.
+// Stands in for UnityEngine's services: Time, Debug, PlayerPrefs, Application, Resources, WWW, Input, Screen (Physics: Physics.cs), Android classes, attributes.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
