@@ -147,12 +147,13 @@ namespace GameServer
                 finder.ReviveAt = Now() + Constant("team_die_cd") * 1000L;
         }
 
-        /// <summary> The hider is found by the finder: its death to everyone. </summary>
+        /// <summary> The hider is found by the finder: recorded for the results, its death to everyone. </summary>
         private void Find(Room room, Player finder, Player hider)
         {
             if (hider == null)
                 return;
             hider.Life = 0;
+            RecordFind(room, finder, hider, Now());
             SendAll(room, 20, new JsonObject { ["sourceid"] = finder.Uid, ["targetid"] = hider.Uid });
         }
 
