@@ -117,7 +117,7 @@ public class RoomPlayTests
     [Fact]
     public void TimeBarAndCampPromptFollowTheRoom()
     {
-        string l_out = HostRun.Run(HostRun.HALL + VS + "\n" + MATCH + "\nwait 2.5\nscreen\nwait 2.5\nscreen\nwait 4\nscreen\nwait 20\nscreen");
+        string l_out = HostRun.Run(HostRun.HALL + VS + "\n" + MATCH + "\nwait 2.5\nscreen\nwait 2.5\nscreen\nwait 4\nscreen\nwait 19.5\nscreen\nwait 1\nscreen");
         string[] l_screen = l_out.Split("> screen");
         Assert.DoesNotContain("Exception", l_out);
         // ready and hide: the time bar counts the state's seconds down; at the hide the camp prompt tells the side
@@ -130,10 +130,10 @@ public class RoomPlayTests
         Assert.Matches("GTextField font_time_num \"1[5-9]\"", l_screen[3]);
         Assert.Matches("con_game_time timeview\\s+GTextField font_time_num2\\n", l_screen[3]);
         Assert.DoesNotContain("ViewCampPrompt", l_screen[3]);
-        // time is up: the end's camp prompt and who won
-        Assert.Contains("GTextField font_time_num \"0\"", l_screen[4]);
-        Assert.Contains("con_game_main_qiehuan ViewCampPrompt c1=1", l_screen[4]);
-        Assert.Contains("\"躲藏者获胜\"", l_screen[4]);
+        // time is up: the end's camp prompt (for two seconds) and who won
+        Assert.Contains("GTextField font_time_num \"0\"", l_screen[5]);
+        Assert.Contains("con_game_main_qiehuan ViewCampPrompt c1=1", l_screen[4] + l_screen[5]);
+        Assert.Contains("\"躲藏者获胜\"", l_screen[4] + l_screen[5]);
     }
 
     [Fact]
