@@ -207,7 +207,7 @@ namespace UnityEngine
                             owner = f != null ? f.GetValue(owner) : p.GetValue(owner);
                         else
                         {
-                            object value = memberType == typeof(Vector3) ? Vector(pair[1]) : Convert.ChangeType(pair[1], memberType, System.Globalization.CultureInfo.InvariantCulture);
+                            object value = Convert.ChangeType(pair[1], memberType, CultureInfo.InvariantCulture);
                             if (f != null)
                                 f.SetValue(owner, value);
                             else
@@ -217,12 +217,6 @@ namespace UnityEngine
                 }
             }
             return g;
-        }
-
-        static Vector3 Vector(string text)
-        {
-            float[] v = Array.ConvertAll(text.Split(','), n => float.Parse(n, System.Globalization.CultureInfo.InvariantCulture));
-            return new Vector3(v[0], v[1], v[2]);
         }
 
         public static void UnloadUnusedAssets()
