@@ -1,4 +1,4 @@
-// Stands in for UnityEngine's services: Time, Debug, PlayerPrefs, Application, Resources, WWW, Input, Physics, Screen, Android classes, attributes.
+// Stands in for UnityEngine's services: Time, Debug, PlayerPrefs, Application, Resources, WWW, Input, Screen (Physics: Physics.cs), Android classes, attributes.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -220,7 +220,7 @@ namespace UnityEngine
                             owner = f != null ? f.GetValue(owner) : p.GetValue(owner);
                         else
                         {
-                            object value = memberType == typeof(Vector3) ? Vector(pair[1]) : Convert.ChangeType(pair[1], memberType, System.Globalization.CultureInfo.InvariantCulture);
+                            object value = Convert.ChangeType(pair[1], memberType, CultureInfo.InvariantCulture);
                             if (f != null)
                                 f.SetValue(owner, value);
                             else
@@ -230,12 +230,6 @@ namespace UnityEngine
                 }
             }
             return g;
-        }
-
-        static Vector3 Vector(string text)
-        {
-            float[] v = Array.ConvertAll(text.Split(','), n => float.Parse(n, System.Globalization.CultureInfo.InvariantCulture));
-            return new Vector3(v[0], v[1], v[2]);
         }
 
         public static void UnloadUnusedAssets()
