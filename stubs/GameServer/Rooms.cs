@@ -73,6 +73,8 @@ namespace GameServer
             Room room = player.Room;
             if (protocol == 768)
             {
+                if (room != null && room.Mode == 5 && BossStruck(room, player, type, request))
+                    return;
                 if (room != null)
                     OnPlayerAction(room, player, type, request);
                 return;
@@ -208,7 +210,7 @@ namespace GameServer
         {
             if (room.State == 3 && room.Players.Any(p => p.State == 2) && !room.Players.Any(p => p.State == 1 && p.Life > 0))
                 room.StateTime = now - StateLength(room);
-            if (room.State == 3 && room.Players.Any(p => p.State == 1) && !room.Players.Any(p => p.State == 2 && p.Life > 0))
+            if (room.State == 3 && room.Players.Any(p => p.State == 1) && !room.Players.Any(p => p.State == 2 && (p.Life > 0 || p.ReviveAt > 0)))
                 room.StateTime = now - StateLength(room);
             if (room.State == 2 || room.State == 3)
                 MoveRobots(room, now);
@@ -235,6 +237,7 @@ namespace GameServer
                     break;
                 case 2:
                     room.State = 3;
+                    room.SeekTime = now;
                     SendAll(room, 12, new JsonObject { ["time"] = now });
                     break;
                 case 3:

@@ -108,8 +108,8 @@ namespace UnityEngine
             set { own = value; }
         }
 
-        // a mesh renderer draws a unit cube
-        public Bounds bounds { get { return new Bounds(transform.position, this is MeshRenderer ? transform.lossyScale : Vector3.zero); } }
+        // a mesh renderer (or a skinned one) draws a unit cube
+        public Bounds bounds { get { return new Bounds(transform.position, this is MeshRenderer || this is SkinnedMeshRenderer ? transform.lossyScale : Vector3.zero); } }
     }
 
     public class MeshRenderer : Renderer
@@ -174,6 +174,20 @@ namespace UnityEngine
         public Vector3 velocity { get; set; }
         public bool isKinematic { get; set; }
         public bool freezeRotation { get; set; }
+
+        // a frame of its velocity, falling to the ground plane y = 0
+        internal void Move()
+        {
+            Vector3 p = transform.position + velocity * Time.deltaTime;
+            if (p.y > 0)
+                velocity += new Vector3(0, -9.81f * Time.deltaTime, 0);
+            else if (velocity.y < 0 || p.y < 0)
+            {
+                p.y = Mathf.Max(p.y, Mathf.Min(0, transform.position.y));
+                velocity = new Vector3(velocity.x, 0, velocity.z);
+            }
+            transform.position = p;
+        }
 
         public bool SweepTest(Vector3 direction, out RaycastHit hitInfo, float maxDistance)
         {
