@@ -9,6 +9,26 @@ public class ArenaTests
     /// <summary> A second start with the kept data folder: log in with the kept account (the hall is named UIMain), close the notice. </summary>
     private const string AGAIN = "wait 3\ntap UICover\nwait 0.3\ntap UILogin/common_0denglu_main1/common_button_12\nwait 2\ntap ViewGongGao/common_close_button\nwait 0.5";
 
+    private static readonly string SERVED = Path.Combine(AppContext.BaseDirectory, "Data", "config", "player_assignment.json");
+
+    /// <summary> Serves the modes' table with the arena open from level 1 (a new account's level) in these hours; returns the table as it was. </summary>
+    private static string ServeArena(int p_start, int p_end)
+    {
+        string l_original = File.ReadAllText(SERVED);
+        JsonArray l_rows = JsonNode.Parse(l_original).AsArray();
+        foreach (JsonNode l_row in l_rows)
+        {
+            if ((int)l_row["use_confine"] == 2)
+            {
+                l_row["room_grade"] = 1;
+                l_row["starttime"] = p_start.ToString();
+                l_row["endtime"] = p_end.ToString();
+            }
+        }
+        File.WriteAllText(SERVED, l_rows.ToJsonString());
+        return l_original;
+    }
+
     /// <summary> The hour the client reads from the server's time (ServerDat.serverDate is UTC+8). </summary>
     private static int ServerHour()
     {
@@ -18,6 +38,7 @@ public class ArenaTests
     [Fact]
     public void RankListsThePlayersOfTheGradeAndTheArenaMatchesInItsHours()
     {
+        string l_original = ServeArena(0, 23);
         GameServer.Server l_server = CoverTests.StartServer();
         try
         {
@@ -35,9 +56,8 @@ public class ArenaTests
             Assert.True(l_list.IndexOf("font_name \"Carol\"") < l_list.IndexOf("font_name \"Bobby\""));
             Assert.Matches("font_yidacheng \"3\"\\s+GTextField font_num_01 \"1\"", l_list);
             Assert.Matches("font_yidacheng \"0\"\\s+GTextField font_num_01 \"2\"", l_list);
-            // the arena matches like the VS list while the table's hours hold the server's hour (0 to 23 here)
-            JsonNode l_row = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", "config", "player_assignment.json")))[2];
-            if (ServerHour() >= int.Parse((string)l_row["starttime"]) && ServerHour() < int.Parse((string)l_row["endtime"]))
+            // the arena matches like the VS list while the table's hours (0 to 23) hold the server's hour
+            if (ServerHour() < 23)
             {
                 Assert.Contains("创建房间地图：", l_out);
                 Assert.Matches("Gaming(Onlooker|Hider|Finder)", l_out.Split("> screen")[2]);
@@ -51,12 +71,14 @@ public class ArenaTests
         finally
         {
             l_server.Stop();
+            File.WriteAllText(SERVED, l_original);
         }
     }
 
     [Fact]
     public void GradeRewardIsTakenOnce()
     {
+        string l_original = ServeArena(0, 23);
         GameServer.Server l_server = CoverTests.StartServer();
         try
         {
@@ -85,17 +107,16 @@ public class ArenaTests
         finally
         {
             l_server.Stop();
+            File.WriteAllText(SERVED, l_original);
         }
     }
 
     [Fact]
     public void ArenaIsClosedOutsideTheTablesHours()
     {
-        string l_served = Path.Combine(AppContext.BaseDirectory, "Data", "config", "player_assignment.json");
-        string l_original = File.ReadAllText(l_served);
         // the arena opens for one hour that is not now (nor the next hour)
         int l_start = (ServerHour() + 2) % 23;
-        File.WriteAllText(l_served, l_original.Replace("\"starttime\":\"0\",\"endtime\":\"23\"", "\"starttime\":\"" + l_start + "\",\"endtime\":\"" + (l_start + 1) + "\""));
+        string l_original = ServeArena(l_start, l_start + 1);
         GameServer.Server l_server = CoverTests.StartServer();
         try
         {
@@ -113,7 +134,7 @@ public class ArenaTests
         finally
         {
             l_server.Stop();
-            File.WriteAllText(l_served, l_original);
+            File.WriteAllText(SERVED, l_original);
         }
     }
 }
