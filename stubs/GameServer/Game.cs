@@ -142,6 +142,7 @@ namespace GameServer
                     session.Send(0, new JsonObject { ["servertime"] = Now(), ["clienttime"] = Tables.Long(request, "time") });
                     OnHeartbeat(session);
                     OnWorldNotice(session);
+                    ArenaSeason(session.Player);
                     return;
                 }
                 if (protocol == 256)

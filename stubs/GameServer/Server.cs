@@ -75,6 +75,11 @@ namespace GameServer
             _game.AddArenaStars(name, stars);
         }
 
+        public void SetLastSeasonStars(string name, int stars)
+        {
+            _game.SetLastSeasonStars(name, stars);
+        }
+
         private static void Run(Action loop)
         {
             Thread thread = new Thread(() => loop());

@@ -137,4 +137,30 @@ public class ArenaTests
             File.WriteAllText(SERVED, l_original);
         }
     }
+
+    [Fact]
+    public void LastSeasonsSettlementShowsItsStarsAndGivesItsReward()
+    {
+        GameServer.Server l_server = CoverTests.StartServer();
+        try
+        {
+            string l_data = HostRun.TempFolder();
+            HostRun.Run(HostRun.HALL, l_server.Host, l_data);
+            // eight stars last season: the second grade (白银) with three stars, its season reward 20 diamonds
+            l_server.SetLastSeasonStars("alice", 8);
+            string l_out = HostRun.Run(AGAIN + "\nwait 1\nscreen\ntap ViewArenaBaa\nwait 1\ntap ViewArenaBaa\nwait 1\nscreen", l_server.Host, l_data);
+            string[] l_screens = l_out.Split("> screen");
+            Assert.Contains("ViewArenaBaa", l_screens[1]);
+            Assert.Contains("font_num_02 \"" + DateTime.UtcNow.AddHours(8).AddMonths(-1).Month + "\"", l_screens[1]);
+            Assert.Contains("font_jy2 \"20\"", l_screens[1]);
+            // two taps close it; the server gave the 20 diamonds (100 + 20)
+            Assert.DoesNotContain("ViewArenaBaa", l_screens[2]);
+            Assert.Contains("font_num_02 \"120\"", l_screens[2]);
+            Assert.DoesNotContain("Exception", l_out);
+        }
+        finally
+        {
+            l_server.Stop();
+        }
+    }
 }
