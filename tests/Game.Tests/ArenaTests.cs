@@ -163,4 +163,29 @@ public class ArenaTests
             l_server.Stop();
         }
     }
+
+    [Fact]
+    public void ArenaGamesEndShowsTheGradeAndStarsTheServerCounts()
+    {
+        if (ServerHour() == 23)
+            return; // the table's last hour: closed (ArenaIsClosedOutsideTheTablesHours)
+        string l_original = ServeArena(0, 23);
+        GameServer.Server l_server = CoverTests.StartServer();
+        try
+        {
+            // a screen each 2 s from the match till past the result: the prompt shows 3 s after the game's over (a 6 s phase)
+            string l_out = HostRun.Run(HostRun.HALL + OPEN + "tap UIArena/common_button_20" + string.Concat(System.Linq.Enumerable.Repeat("\nwait 2\nscreen", 20)), l_server.Host);
+            string l_prompt = Array.Find(l_out.Split("> screen"), p_screen => p_screen.Contains("ViewArenaPrompt"));
+            Assert.NotNull(l_prompt);
+            // the game won (UIWIN) or lost, and the grade of the stars the server counted: one star at most, the first grade
+            Assert.Contains("ViewArenaPrompt c1=0 c2=" + (l_out.Contains("UIWIN") ? "0" : "1"), l_prompt);
+            Assert.Contains("font_dangqian \"青铜\"", l_prompt);
+            Assert.DoesNotContain("Exception", l_out);
+        }
+        finally
+        {
+            l_server.Stop();
+            File.WriteAllText(SERVED, l_original);
+        }
+    }
 }
