@@ -42,7 +42,7 @@ public class ArenaTests
         GameServer.Server l_server = CoverTests.StartServer();
         try
         {
-            HostRun.Run(HostRun.HALL.Replace("alice", "bob").Replace("Bobby", "Carol"), l_server.Host);
+            HostRun.Run(HostRun.SECOND_HALL, l_server.Host);
             l_server.AddArenaStars("bob", 3);
             string l_out = HostRun.Run(HostRun.HALL + OPEN + "tap UIArena/rank\nwait 1\nscreen\ntap ViewArenaRank/common_back_button\nwait 1\n"
                 + "tap UIArena/common_button_20\nwait 3\nscreen", l_server.Host);

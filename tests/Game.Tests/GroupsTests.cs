@@ -8,7 +8,7 @@ public class GroupsTests
     private const string WAIT = "ViewGroupsWait/memberList/common_button_hero";
 
     /// <summary> A second account reaches the hall and opens the friends' rooms. </summary>
-    private static readonly string SECOND = HostRun.HALL.Replace("alice", "bob").Replace("Bobby", "Carol") + "\ntap uiMain/ms_button_02\nwait 1\n";
+    private static readonly string SECOND = HostRun.SECOND_HALL + "\ntap uiMain/ms_button_02\nwait 1\n";
 
     private static string Join(string p_password)
     {

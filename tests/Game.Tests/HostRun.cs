@@ -74,6 +74,23 @@ public class HostRun : IDisposable
         + "tap TeachManagerUI/Button\nwait 1\ntap TeachManagerUI/Button\nwait 1\ntap TeachManagerUI/Button\nwait 1\ntap TeachManagerUI/Button\nwait 1\n"
         + "tap VS/common_back_button\nwait 1\ntap ViewGongGao/common_close_button\nwait 0.5";
 
+    /// <summary> HALL for a second account on the same server: account bob, nickname Carol. </summary>
+    public static readonly string SECOND_HALL = HALL.Replace("alice", "bob").Replace("Bobby", "Carol");
+
+    /// <summary> Sends each host its commands at the same time (both keep their frames going); their outputs in that order. </summary>
+    public static string[] Both(HostRun p_first, string p_firstCommands, HostRun p_second, string p_secondCommands)
+    {
+        System.Threading.Tasks.Task<string> l_first = System.Threading.Tasks.Task.Run(() => p_first.Send(p_firstCommands));
+        string l_second = p_second.Send(p_secondCommands);
+        return new[] { l_first.Result, l_second };
+    }
+
+    /// <summary> What the N-th `screen` of a run printed (from 1). </summary>
+    public static string Screen(string p_output, int p_index)
+    {
+        return p_output.Split("> screen")[p_index];
+    }
+
     public static string TempFolder()
     {
         string l_path = Path.Combine(Path.GetTempPath(), "hideseek-test-" + Guid.NewGuid().ToString("N"));

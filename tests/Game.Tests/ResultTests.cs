@@ -72,7 +72,7 @@ public class ResultTests
             using (HostRun l_finder = new HostRun(l_server.Host))
             {
                 StringBuilder l_all = new StringBuilder(l_hider.Send(HostRun.HALL + NORMAL));
-                l_all.Append(l_finder.Send(HostRun.HALL.Replace("alice", "bob").Replace("Bobby", "Carol") + NORMAL));
+                l_all.Append(l_finder.Send(HostRun.SECOND_HALL + NORMAL));
                 // both in one room, no robot: the server makes the last one in the finder
                 l_all.Append(l_hider.Send("tap VS/list_duizhan/main_mode#2/main_mode_01"));
                 l_all.Append(l_finder.Send("tap VS/list_duizhan/main_mode#2/main_mode_01"));

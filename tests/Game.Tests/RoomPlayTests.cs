@@ -2,7 +2,6 @@
 using System;
 using System.Linq;
 using System.Text.RegularExpressions;
-using System.Threading.Tasks;
 using Xunit;
 
 public class RoomPlayTests
@@ -35,10 +34,10 @@ public class RoomPlayTests
             using (HostRun l_finder = new HostRun(l_server.Host))
             {
                 string[] l_mode = p_mode.Split('|');
-                string[] l_hall = Both(l_hider, HostRun.HALL + l_mode[0], l_finder, HostRun.HALL.Replace("alice", "bob").Replace("Bobby", "Carol") + l_mode[0]);
+                string[] l_hall = HostRun.Both(l_hider, HostRun.HALL + l_mode[0], l_finder, HostRun.SECOND_HALL + l_mode[0]);
                 Assert.DoesNotContain("Exception", l_hall[0] + l_hall[1]);
-                string[] l_match = Both(l_hider, l_mode[1] + "\nwait 5", l_finder, "wait 0.3\n" + l_mode[1] + "\nwait 4.7");
-                string[] l_play = Both(l_hider, p_hiderCommands, l_finder, p_finderCommands(Regex.Match(l_match[1], "创建房间地图：(\\d+)").Groups[1].Value));
+                string[] l_match = HostRun.Both(l_hider, l_mode[1] + "\nwait 5", l_finder, "wait 0.3\n" + l_mode[1] + "\nwait 4.7");
+                string[] l_play = HostRun.Both(l_hider, p_hiderCommands, l_finder, p_finderCommands(Regex.Match(l_match[1], "创建房间地图：(\\d+)").Groups[1].Value));
                 return new[] { l_match[0] + l_play[0], l_match[1] + l_play[1] };
             }
         }
@@ -46,14 +45,6 @@ public class RoomPlayTests
         {
             l_server.Stop();
         }
-    }
-
-    /// <summary> The two players' commands at once, each host running in real time: what each printed. </summary>
-    private static string[] Both(HostRun p_hider, string p_hiderCommands, HostRun p_finder, string p_finderCommands)
-    {
-        Task<string> l_hider = Task.Run(() => p_hider.Send(p_hiderCommands));
-        string l_finder = p_finder.Send(p_finderCommands);
-        return new[] { l_hider.Result, l_finder };
     }
 
     /// <summary> The player's own uid, from the room's first message. </summary>
