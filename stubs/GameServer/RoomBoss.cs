@@ -25,6 +25,8 @@ namespace GameServer
         private const long ROBOT_STRIKE_MS = 3000;
         /// <summary> The boss charges this long after it comes in or attacks; its attack comes boss_attack_time seconds after. </summary>
         private const long BOSS_CHARGE_MS = 1000;
+        /// <summary> The boss model's radius (Boss.cs: a capsule of 0.4 scaled 6 times) and a little more. </summary>
+        private const float BOSS_REACH = 3f;
 
         partial void OnBossTick(Room room, long now)
         {
@@ -84,13 +86,17 @@ namespace GameServer
             }
         }
 
-        /// <summary> A finder's strike (768 type 4) on the boss: handed on to the others and counted. False for any other action. </summary>
+        /// <summary> A finder's strike (768 type 4) on the boss: handed on to the others and counted. False for any other action.
+        /// A player's client strikes the boss's model as on no player (-1): its place, within the model's reach of the scene's boss place, tells the boss. </summary>
         private bool BossStruck(Room room, Player player, int type, JsonNode request)
         {
-            if (type != 4 || Tables.Long(request, "targetid") != BOSS_UID || room.State != 3 || room.BossHp <= 0 || player.State != 2)
+            long target = Tables.Long(request, "targetid");
+            if (target == -1 && Ground(Floats(request["pos"]), Floats(Tables.Str(_tables.Row("scene", "scene_id", room.SceneId), "startpositons_boss"))) <= BOSS_REACH)
+                target = BOSS_UID;
+            if (type != 4 || target != BOSS_UID || room.State != 3 || room.BossHp <= 0 || player.State != 2)
                 return false;
             foreach (Player other in room.Players.Where(p => p != player && p.Session != null))
-                other.Session.Send(768, new JsonObject { ["type"] = 4, ["uid"] = player.Uid, ["targetid"] = BOSS_UID, ["pos"] = request["pos"]?.DeepClone(), ["rotation"] = request["rotation"]?.DeepClone() });
+                other.Session.Send(768, new JsonObject { ["type"] = 4, ["uid"] = player.Uid, ["targetid"] = BOSS_UID, ["pos"] = Vector(Floats(request["pos"])), ["rotation"] = Vector(Floats(request["rotation"])) });
             StrikeBoss(room, player, Now());
             return true;
         }

@@ -57,7 +57,7 @@ public class ActivityTests
         Assert.Contains("huodong_main_1 c1=4", HostRun.Screen(l_out, 1));
         Assert.Contains("huodong_ban_dzp_00 c1=1", HostRun.Screen(l_out, 1));
         // the server drew a row of activity_roulette_2: it reached the player and was shown; the next spin waits 8 hours
-        Assert.Matches("CHANGE ITEM COUNT  id : (101|102|501|302) ", l_out);
+        Assert.Matches("CHANGE ITEM COUNT  id : (101|102|501) ", l_out);
         Assert.Contains("GETID:", l_out);
         Assert.Matches("huodong_ban_dzp_00 c1=0(?:\\s+[^\\n]*)*?\\s+GTextField fount_time \"07:59:", HostRun.Screen(l_out, 2));
         Assert.Equal("0", Red(HostRun.Screen(l_out, 2), "大转盘"));

@@ -174,7 +174,7 @@ public class ArenaTests
         try
         {
             // a screen each 2 s from the match till past the result: the prompt shows 3 s after the game's over (a 6 s phase)
-            string l_out = HostRun.Run(HostRun.HALL + OPEN + "tap UIArena/common_button_20" + string.Concat(System.Linq.Enumerable.Repeat("\nwait 2\nscreen", 20)), l_server.Host);
+            string l_out = HostRun.Run(HostRun.HALL + OPEN + "tap UIArena/common_button_20" + string.Concat(System.Linq.Enumerable.Repeat("\nwait 2\nscreen", 24)), l_server.Host);
             string l_prompt = Array.Find(l_out.Split("> screen"), p_screen => p_screen.Contains("ViewArenaPrompt"));
             Assert.NotNull(l_prompt);
             // the game won (UIWIN) or lost, and the grade of the stars the server counted: one star at most, the first grade

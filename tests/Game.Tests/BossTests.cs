@@ -57,7 +57,12 @@ public class BossTests
             Assert.Contains("拉霸机刷新次数.....1", l_pulled);
             Assert.Contains("font_num_01 \"900\"", l_machine);
             Assert.Matches("btRefresh c1=0\\s+(GImage \\w+\\s+)*GTextField font_num_01 \"200\"", l_machine);
-            Assert.DoesNotContain("Exception", l_output + l_spun + l_pulled);
+            // the hide phase (readtime_player) leaves the time for the second pull and the pick of a prop before the seek
+            string l_second = l_run.Send("wait 1.5\ntap slotsmachine/btRefresh\nwait 1.8\ntap slotsmachine/game_ban_lbj_1\nwait 0.5");
+            Assert.Contains("拉霸机刷新次数.....2", l_second);
+            Assert.Contains("选择模型，modelId:", l_second);
+            Assert.DoesNotContain("RoomState:find", l_spun + l_pulled + l_second);
+            Assert.DoesNotContain("Exception", l_output + l_spun + l_pulled + l_second);
         }
     }
 }

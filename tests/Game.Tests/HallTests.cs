@@ -129,17 +129,20 @@ public class HallTests
             Assert.Contains("font_shouji_num \"4/4\"", l_goods);
             Assert.Contains("font_num_01 \"500\"", l_goods);
             Assert.DoesNotContain("UIGoods", l_goods.Substring(l_goods.LastIndexOf("> screen")));
-            // a wooden box (100 gold) is bought, then opened: the server gives its 300 gold and 5 diamonds
-            string l_lottery = l_run.Send("tap uiMain/main_button_04\nwait 0.5\ntap UILottery/common_button_16_1\nwait 1\nscreen\n"
+            // a wooden box (100 gold) is bought; back in the hall and in again it is listed; a second one bought there counts on;
+            // one is opened: the server gives its 300 gold and 5 diamonds
+            string l_lottery = l_run.Send("tap uiMain/main_button_04\nwait 0.5\ntap UILottery/common_button_16_1\nwait 1\ntap UILottery/common_back_button\nwait 0.5\n"
+                + "tap uiMain/main_button_04\nwait 0.5\nscreen\ntap UILottery/common_button_16_1\nwait 1\nscreen\n"
                 + "tap UILottery/common_button_10\nwait 1\nscreen\ntap UILottery/common_back_button\nwait 0.5\nscreen");
-            string l_bought = l_lottery.Substring(0, l_lottery.IndexOf("> tap UILottery/common_button_10"));
-            Assert.Contains("font_xuanze \"100\"", l_bought);
-            Assert.Contains("font_bx_05 \"x1\"", l_bought);
-            Assert.Contains("font_num_01 \"400\"", l_bought);
-            string l_opened = l_lottery.Substring(l_lottery.IndexOf("> tap UILottery/common_button_10"));
-            Assert.Contains("font_num_01 \"700\"", l_opened);
-            Assert.Contains("font_num_02 \"105\"", l_opened);
-            Assert.DoesNotContain("UILottery", l_lottery.Substring(l_lottery.LastIndexOf("> screen")));
+            string[] l_screen = l_lottery.Split("> screen");
+            Assert.Contains("font_xuanze \"100\"", l_screen[1]);
+            Assert.Contains("font_bx_05 \"x1\"", l_screen[1]);
+            Assert.Contains("font_num_01 \"400\"", l_screen[1]);
+            Assert.Contains("font_bx_05 \"x2\"", l_screen[2]);
+            Assert.Contains("font_bx_05 \"x1\"", l_screen[3]);
+            Assert.Contains("font_num_01 \"600\"", l_screen[3]);
+            Assert.Contains("font_num_02 \"105\"", l_screen[3]);
+            Assert.DoesNotContain("UILottery", l_screen[4]);
             Assert.DoesNotContain("Exception", l_goods + l_lottery);
         }
     }

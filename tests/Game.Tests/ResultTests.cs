@@ -76,7 +76,7 @@ public class ResultTests
                 // both in one room, no robot: the server makes the last one in the finder
                 l_all.Append(l_hider.Send("tap VS/list_duizhan/main_mode#2/main_mode_01"));
                 l_all.Append(l_finder.Send("tap VS/list_duizhan/main_mode#2/main_mode_01"));
-                Task<string> l_hiding = Task.Run(() => l_hider.Send("wait 45"));
+                Task<string> l_hiding = Task.Run(() => l_hider.Send("wait 52"));
                 string l_result = Until(l_finder, l_all, "UILOSS");
                 l_all.Append(l_finder.Send("tap UILOSS/common_button_21\nwait 1\ntap VS/common_back_button\nwait 1"));
                 string l_hall = l_finder.Send("screen\ntap uiMain/main_button_07\nwait 1\nscreen");

@@ -11,6 +11,8 @@ public class RoomPlayTests
     private const string MATCH = "tap VS/list_duizhan/main_mode#2/main_mode_01";
     /// <summary> From the uncovered hall: the VS list scrolled to the team mode | its match. </summary>
     private const string TEAM = "\ntap uiMain/ms_button_03\nwait 1\ntap VS/hero_button_jt01|tap VS/list_duizhan/main_mode#4/main_mode_01";
+    /// <summary> From the uncovered hall: the VS list scrolled to the boss mode | its match. </summary>
+    private const string BOSS = "\ntap uiMain/ms_button_03\nwait 1\ntap VS/hero_button_jt01\ntap VS/hero_button_jt01|tap VS/list_duizhan/main_mode#3/main_mode_01";
     /// <summary> The finder walks from its start place (5, 0, 5) to 3 m before the first hider's (0, 0, 0), facing it. </summary>
     private const string WALK = "key A down\nwait 1.25\nkey A up\nkey S down\nwait 2\nkey S up\nwait 0.3\n";
     /// <summary> A tap on the middle of the view, where the finder's camera sees what stands 3 m ahead. </summary>
@@ -56,8 +58,8 @@ public class RoomPlayTests
     [Fact]
     public void HiderPicksAPropMovesAndStaysUnfound()
     {
-        string[] l_out = TwoInARoom("screen\nwait 1.5\ntap slotsmachine/game_ban_lbj_1\nwait 1.5\nkey W down\nwait 0.5\nkey W up\nwait 21\nscreen",
-            p_map => "wait 2.5\nscreen\nwait 22\nscreen");
+        string[] l_out = TwoInARoom("screen\nwait 1.5\ntap slotsmachine/game_ban_lbj_1\nwait 1.5\nkey W down\nwait 0.5\nkey W up\nwait 28\nscreen",
+            p_map => "wait 2.5\nscreen\nwait 29\nscreen");
         string l_hider = l_out[0], l_finder = l_out[1];
         Assert.DoesNotContain("Exception", l_hider + l_finder);
         // the hider's prop from the slot machine: its own model and the finder's view of it change to it
@@ -76,7 +78,7 @@ public class RoomPlayTests
     [Fact]
     public void FinderStrikesWhereTheHiderIsAndFindsIt()
     {
-        string[] l_out = TwoInARoom("wait 7.5\nscreen\nwait 4.5\nscreen", p_map => "wait 3\n" + WALK + STRIKE_AHEAD + "screen");
+        string[] l_out = TwoInARoom("wait 14.5\nscreen\nwait 4.5\nscreen", p_map => "wait 10\n" + WALK + STRIKE_AHEAD + "screen");
         string l_hider = l_out[0], l_finder = l_out[1];
         Assert.DoesNotContain("Exception", l_hider + l_finder);
         string l_found = "死亡,回调:sourceId:" + Uid(l_finder) + "  targetId:" + Uid(l_hider);
@@ -91,9 +93,25 @@ public class RoomPlayTests
     }
 
     [Fact]
+    public void FinderStrikesTheBoss()
+    {
+        // the finder walks from (5, 0, 5) to (0, 0, 5), facing the boss at the scene's (0, 0, 10), and strikes it
+        string[] l_out = TwoInARoom("wait 16", p_map => "wait 10\nkey A down\nwait 1.25\nkey A up\nwait 0.3\n" + STRIKE_AHEAD + "screen", BOSS);
+        string l_finder = l_out[1];
+        Assert.DoesNotContain("Exception", l_out[0] + l_finder);
+        Assert.DoesNotContain("不存在BaseObj组件", l_finder);
+        Assert.Contains("BehaviorSend::攻击，目标:-1", l_finder);
+        // no robot in the room: the server took one of the boss's five hp for the finder's strike
+        string l_screen = l_finder.Substring(l_finder.LastIndexOf("> screen"));
+        Assert.Contains("game_boss_hp_2_5 c1=0", l_screen);
+        Assert.Contains("game_boss_hp_2_4 c1=1", l_screen);
+        Assert.Contains("con_game_hp_new game_hp_new_10 c1=0", l_screen);
+    }
+
+    [Fact]
     public void StrikeOnNothingCostsTheFinderHp()
     {
-        string[] l_out = TwoInARoom("wait 8\nscreen", p_map => "wait 3\n" + WalkToProp(p_map) + "screen\n" + STRIKE_AHEAD + "screen");
+        string[] l_out = TwoInARoom("wait 15\nscreen", p_map => "wait 10\n" + WalkToProp(p_map) + "screen\n" + STRIKE_AHEAD + "screen");
         string l_hider = l_out[0], l_finder = l_out[1];
         Assert.DoesNotContain("Exception", l_hider + l_finder);
         // the strike lands on the map's prop, no player: the server takes attackfailed_hpdown (1) of the finder's 10 hp
@@ -108,13 +126,13 @@ public class RoomPlayTests
     [Fact]
     public void TimeBarAndCampPromptFollowTheRoom()
     {
-        string l_out = HostRun.Run(HostRun.HALL + VS + "\n" + MATCH + "\nwait 2.5\nscreen\nwait 2.5\nscreen\nwait 4\nscreen\nwait 19.5\nscreen\nwait 1\nscreen");
+        string l_out = HostRun.Run(HostRun.HALL + VS + "\n" + MATCH + "\nwait 2.5\nscreen\nwait 2.5\nscreen\nwait 11\nscreen\nwait 19.5\nscreen\nwait 1\nscreen");
         string[] l_screen = l_out.Split("> screen");
         Assert.DoesNotContain("Exception", l_out);
         // ready and hide: the time bar counts the state's seconds down; at the hide the camp prompt tells the side
         Assert.Matches("con_game_time timeview\\s+GTextField font_time_num2 \"[1-3]\"", l_screen[1]);
         Assert.Contains("\"准备阶段，请选择要变身的物体\"", l_screen[1]);
-        Assert.Matches("con_game_time timeview\\s+GTextField font_time_num2 \"[1-3]\"", l_screen[2]);
+        Assert.Matches("con_game_time timeview\\s+GTextField font_time_num2 \"(9|10)\"", l_screen[2]);
         Assert.Contains("con_game_main_qiehuan ViewCampPrompt c1=0", l_screen[2]);
         Assert.Contains("\"你是躲藏者，快变身躲起来！\"", l_screen[2]);
         // the seek: the hider's own clock counts its 20 seconds, the bar is empty, the prompt gone
@@ -130,7 +148,7 @@ public class RoomPlayTests
     [Fact]
     public void HiderPicksUpAnItemAndUsesIt()
     {
-        string l_out = HostRun.Run(HostRun.HALL + VS + "\n" + MATCH + "\nwait 9.8\nkey W down\nwait 0.4\nkey W up\nwait 0.5\nscreen\n"
+        string l_out = HostRun.Run(HostRun.HALL + VS + "\n" + MATCH + "\nwait 16.8\nkey W down\nwait 0.4\nkey W up\nwait 0.5\nscreen\n"
             + "drag GamingHider/game_daoju\nwait 0.5\nscreen");
         string[] l_screen = l_out.Split("> screen");
         Assert.DoesNotContain("Exception", l_out);
@@ -146,7 +164,7 @@ public class RoomPlayTests
     public void TeamFinderOutOfHpComesBack()
     {
         string l_strikes = string.Concat(Enumerable.Repeat(STRIKE_AHEAD, 10));
-        string[] l_out = TwoInARoom("wait 18", p_map => "wait 2.7\n" + WalkToProp(p_map) + l_strikes + "screen\nwait 3.5\nscreen", TEAM);
+        string[] l_out = TwoInARoom("wait 25", p_map => "wait 9.7\n" + WalkToProp(p_map) + l_strikes + "screen\nwait 3.5\nscreen", TEAM);
         string l_hider = l_out[0], l_finder = l_out[1];
         string[] l_screen = l_finder.Split("> screen");
         Assert.DoesNotContain("Exception", l_hider + l_finder);
@@ -165,7 +183,7 @@ public class RoomPlayTests
     public void NormalFinderOutOfHpIsOut()
     {
         string l_strikes = string.Concat(Enumerable.Repeat(STRIKE_AHEAD, 10));
-        string[] l_out = TwoInARoom("wait 18", p_map => "wait 2.7\n" + WalkToProp(p_map) + l_strikes + "wait 3.5\nscreen");
+        string[] l_out = TwoInARoom("wait 25", p_map => "wait 9.7\n" + WalkToProp(p_map) + l_strikes + "wait 3.5\nscreen");
         string l_hider = l_out[0], l_finder = l_out[1];
         Assert.DoesNotContain("Exception", l_hider + l_finder);
         // the normal mode brings no one back: the last finder out ends the seek at once, the finder watches and has lost

@@ -45,6 +45,23 @@ public class TeachTests
         }
     }
 
+    [Fact]
+    public void StepsShowTheirWordsAndTheSkipWaitsForTheLevel()
+    {
+        string l_output = HostRun.Run(HostRun.REGISTER + "\nwait 2\nscreen\ntap TeachManagerUI/skipbutton" + Taps(3) + "\ntap TeachManagerUI/Button\nwait 4\nscreen");
+        Assert.DoesNotContain("Exception", l_output);
+        // after the nickname the guide greets the player by it (tutorial_1); the skip is hidden at the first steps
+        string l_first = HostRun.Screen(l_output, 1);
+        Assert.Contains("con_Teach_main TeachManagerUI cb=0 cw=1 skip=0", l_first);
+        Assert.Contains("GTextField font_talk \"你好Bobby，躲藏者变身物体躲起来，寻找者负责找\"", l_first);
+        Assert.DoesNotContain("con_Jx_button_04 skipbutton", l_first);
+        Assert.Contains("no object TeachManagerUI/skipbutton", l_output);
+        // in the hiders' level: its step's words, and the skip shows
+        string l_level = HostRun.Screen(l_output, 2);
+        Assert.Contains("GTextField font_talk \"现在你是躲藏者，已经变成了一个垃圾桶\"", l_level);
+        Assert.Contains("con_Jx_button_04 skipbutton", l_level);
+    }
+
     /// <summary> N taps on the teach's button, each where the step shows it (page 0 of cb). </summary>
     private static string Taps(int p_count)
     {

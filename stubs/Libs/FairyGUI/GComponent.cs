@@ -34,15 +34,21 @@ namespace FairyGUI
             get { return height; }
         }
 
-        // builds the children, controllers and transitions that the description lists, in its order
+        // builds the children, controllers and transitions that the description lists, in its order;
+        // a child's display="CONTROLLER:PAGE,PAGE" is the UI editor's display gear: it shows only on those pages
         public virtual void ConstructFromXML(XML xml)
         {
+            List<KeyValuePair<GObject, string>> displays = new List<KeyValuePair<GObject, string>>();
             foreach (XElement e in xml.element.Elements())
             {
                 switch (e.Name.LocalName)
                 {
                     case "child":
-                        AddChild(xml.owner.CreateChild(e));
+                        GObject child = AddChild(xml.owner.CreateChild(e));
+                        if (e.Attribute("display") != null)
+                        {
+                            displays.Add(new KeyValuePair<GObject, string>(child, (string)e.Attribute("display")));
+                        }
                         break;
                     case "controller":
                         _controllers.Add(new Controller(this, (string)e.Attribute("name"), (string)e.Attribute("pages")));
@@ -51,6 +57,11 @@ namespace FairyGUI
                         _transitions.Add(new Transition(this, (string)e.Attribute("name")));
                         break;
                 }
+            }
+            foreach (KeyValuePair<GObject, string> display in displays)
+            {
+                string[] gear = display.Value.Split(':');
+                GetController(gear[0]).AddDisplay(display.Key, gear[1].Split(','));
             }
         }
 
@@ -240,6 +251,9 @@ namespace FairyGUI
         public GComponent parent { get; private set; }
         public EventListener onChanged { get; private set; }
 
+        // the children shown only on some of this controller's pages (display gears)
+        readonly List<KeyValuePair<GObject, string[]>> _displays = new List<KeyValuePair<GObject, string[]>>();
+
         public Controller(GComponent owner, string name, string pages)
         {
             parent = owner;
@@ -270,6 +284,16 @@ namespace FairyGUI
                 throw new IndexOutOfRangeException("" + value);
             }
             _selectedIndex = value;
+            foreach (KeyValuePair<GObject, string[]> display in _displays)
+            {
+                display.Key.visible = Array.IndexOf(display.Value, selectedPage) >= 0;
+            }
+        }
+
+        internal void AddDisplay(GObject obj, string[] pages)
+        {
+            _displays.Add(new KeyValuePair<GObject, string[]>(obj, pages));
+            obj.visible = Array.IndexOf(pages, selectedPage) >= 0;
         }
 
         public string selectedPage

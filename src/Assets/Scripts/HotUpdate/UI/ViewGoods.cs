@@ -570,6 +570,7 @@ public class ViewLottery : BasePanelManager
         RefreshBoxBuy();
 
         AccountSystem.boxGetListener.AddListener(OnBoxGetCallback);
+        OnBoxGetCallback();
 
         m_kabao.m_kabao_button_bgxkq.onClick.Add(BtToggleCallback);
         m_kabao.m_kabao_button_bxgm.onClick.Add(BtToggleCallback);
