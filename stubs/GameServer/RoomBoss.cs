@@ -91,7 +91,7 @@ namespace GameServer
         private bool BossStruck(Room room, Player player, int type, JsonNode request)
         {
             long target = Tables.Long(request, "targetid");
-            if (target == -1 && Ground(Floats(request["pos"]), Floats(Tables.Str(_tables.Row("scene", "scene_id", room.SceneId), "startpositons_boss"))) <= BOSS_REACH)
+            if (type == 4 && target == -1 && Ground(Floats(request["pos"]), Floats(Tables.Str(_tables.Row("scene", "scene_id", room.SceneId), "startpositons_boss"))) <= BOSS_REACH)
                 target = BOSS_UID;
             if (type != 4 || target != BOSS_UID || room.State != 3 || room.BossHp <= 0 || player.State != 2)
                 return false;
