@@ -12,6 +12,8 @@ public class Boss : MonoBehaviourBase
 	private ParticleSystem _effect_hurt;
 	private int _hp;
 	private bool _charge;
+	private Coroutine _attackRoutine;
+	private Coroutine _summonRoutine;
 	private ParticleSystem[] _effect_death = new ParticleSystem[5];
 
 	public int hp
@@ -119,14 +121,14 @@ public class Boss : MonoBehaviourBase
 
 	public void Attack()
 	{
-		StartCoroutine(IAttack());
+		_attackRoutine = StartCoroutine(IAttack());
 	}
 
 	public void Summon()
 	{
 		_effect_qianNiao.Stop();
 		_effect_qianNiao2.Stop();
-		StartCoroutine(ISummon());
+		_summonRoutine = StartCoroutine(ISummon());
 	}
 
 	public void Death()
@@ -153,8 +155,8 @@ public class Boss : MonoBehaviourBase
 
 	IEnumerator IDeath()
 	{
-		StopCoroutine(IAttack());
-		StopCoroutine(ISummon());
+		if (_attackRoutine != null) StopCoroutine(_attackRoutine);
+		if (_summonRoutine != null) StopCoroutine(_summonRoutine);
 		GameObject t_camera = new GameObject();
 		t_camera.AddComponent<Camera>();
 		t_camera.transform.position = _ani.transform.position + new Vector3(0f, 5f, 0f);
