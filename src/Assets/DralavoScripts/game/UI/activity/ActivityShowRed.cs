@@ -25,8 +25,8 @@ public class ActivityShowRed
         bool isShow = false;
         System.DateTime time = new System.DateTime(1970,1,1,8,0,0);
         System.DateTime currTime = time.AddSeconds((double)(Singleton<AccountSystem>.Instance.m_activityData.pad.wish_time / 1000));
-        int day = int.Parse(currTime.ToString("d").Split('/')[1]);
-        int currSerDay = int.Parse(Singleton<ServerConnection>.Instance.serverDate.ToString("d").Split('/')[1]);
+        int day = currTime.Day;
+        int currSerDay = Singleton<ServerConnection>.Instance.serverDate.Day;
         if (day != currSerDay)
         {
             isShow = true;
