@@ -111,6 +111,7 @@ public class ConfigUpdate : GlobalBase
             else
             {
                 Debug.LogError("配置表下载失败!!");
+                UpdateConfig();
             }
             downloadState = -1;
         }
