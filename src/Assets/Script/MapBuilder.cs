@@ -85,7 +85,7 @@ public class MapBuilder : Singleton<MapBuilder>
                 {
                     Debug.Log(conf.scene_id + "/" + conf.hide_model+" is null!");
                 }
-                go = (GameObject)MonoBehaviour.Instantiate(goobj);
+                go = goobj == null ? new GameObject(conf.hide_model) : (GameObject)MonoBehaviour.Instantiate(goobj);
                 goobj = null;
                 go.isStatic = true;
             }
