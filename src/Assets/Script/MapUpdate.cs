@@ -169,6 +169,7 @@ public class MapUpdate : GlobalBase
             else
             {
                 Debug.LogError("关卡文件下载失败!!");
+                UpdateConfig();
             }
             downloadState = -1;
         }
