@@ -63,6 +63,12 @@ namespace FairyGUI
             _nativeObject = obj;
             displayObject = obj;
         }
+
+        // no drawing: the rectangle only sizes the graph
+        public void DrawRect(float aWidth, float aHeight, int lineSize, Color lineColor, Color fillColor)
+        {
+            SetSize(aWidth, aHeight);
+        }
     }
 
     public class GMovieClip : GObject

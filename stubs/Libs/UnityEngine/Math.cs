@@ -323,6 +323,7 @@ namespace UnityEngine
         public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f); } }
         public static Color red { get { return new Color(1, 0, 0); } }
         public static Color green { get { return new Color(0, 1, 0); } }
+        public static Color clear { get { return new Color(0, 0, 0, 0); } }
 
         public static Color Lerp(Color x, Color y, float t)
         {

@@ -87,6 +87,7 @@ public abstract class BasePanelManager : MonoBehaviourBase
         _garyBackground = new GGraph();
         _garyBackground.name = "GaryBackground";
         _garyBackground.SetSize(GRoot.inst.width, GRoot.inst.height);
+        _garyBackground.DrawRect(GRoot.inst.width, GRoot.inst.height, 0, Color.clear, Color.gray);
         _garyBackground.sortingOrder = m_mainUI.sortingOrder;
         GRoot.inst.AddChildAt(_garyBackground, GRoot.inst.GetChildIndex(m_mainUI));
     }
