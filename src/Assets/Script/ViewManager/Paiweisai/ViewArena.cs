@@ -100,6 +100,12 @@ public class ViewArena : BasePanelManager
             _countDownTime = Singleton<ServerConnection>.Instance.serverDate.Date.AddDays(1).AddHours(hours[0].startTime) - Singleton<ServerConnection>.Instance.serverDate;
             return;
         }
+        if (endHour == -1)
+        {
+            _opening = true;
+            _countDownTime = TimeSpan.Zero;
+            return;
+        }
         _countDownTime = new DateTime(Singleton<ServerConnection>.Instance.serverDate.Year,
             Singleton<ServerConnection>.Instance.serverDate.Month,
             Singleton<ServerConnection>.Instance.serverDate.Day,
