@@ -143,9 +143,10 @@ public class HideState : CharacterState
     public override void Refresh(GamePlayer p_player)
     {
         var mr = p_player.model.GetComponentInChildren<MeshRenderer>(true);
-        Vector3 mesh_size = mr.bounds.size;
+        Bounds mesh_bounds = mr != null ? mr.bounds : new Bounds(p_player.model.transform.position, Vector3.zero);
+        Vector3 mesh_size = mesh_bounds.size;
         mesh_size = Quaternion.AngleAxis(_transform.eulerAngles.y, Vector3.down) *  mesh_size;
-        Vector3 mesh_center = mr.bounds.center;
+        Vector3 mesh_center = mesh_bounds.center;
 
         Debug.Log("MeshSize:" + mesh_size);
         Debug.Log("MeshCenter:" + mesh_center);
