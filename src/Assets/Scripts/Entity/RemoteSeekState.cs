@@ -103,7 +103,10 @@ public class RemoteSeekState : CharacterState
         _characterCtrl.height = mesh_size.y;
         _characterCtrl.center = new Vector3(0, mesh_center.y, 0);
 
-        _collider = p_player.gameObject.AddComponent<BoxCollider>();
+        if (_collider == null)
+        {
+            _collider = p_player.gameObject.AddComponent<BoxCollider>();
+        }
         _collider.size = mesh_size - new Vector3(0.3f,0,0.3f);
         _collider.center = new Vector3(0, mesh_center.y, 0);
     }
