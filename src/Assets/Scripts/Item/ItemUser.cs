@@ -203,9 +203,11 @@ public class ItemUser : MonoBehaviour
                 AudioBuilder.Instance.Build("Sound_ui_14");
                 ParticleSystem t_particle2 = Singleton<EffectBuider>.Instance.Play(false,
                                                                     EffectType.accSpeed, _transform, _transform);
-                RoomManager.Instance.gamePlayer.movementState.SetMoveSpeedAD(t_item.tools_parameter1);
+                if (p_itemDat.uid == LoginManager.Uid)
+                    RoomManager.Instance.gamePlayer.movementState.SetMoveSpeedAD(t_item.tools_parameter1);
                 yield return new WaitForSeconds(t_item.tools_validtime);
-                RoomManager.Instance.gamePlayer.movementState.SetMoveSpeedRE(t_item.tools_parameter1);
+                if (p_itemDat.uid == LoginManager.Uid)
+                    RoomManager.Instance.gamePlayer.movementState.SetMoveSpeedRE(t_item.tools_parameter1);
                 Singleton<EffectBuider>.Instance.Stop(t_particle2);
                 break;
 
