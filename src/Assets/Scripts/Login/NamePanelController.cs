@@ -8,7 +8,7 @@ public class NamePanelController : BasePanelManager
     /// </summary>
     protected override PackageDat package
     {
-        get { return new PackageDat("Common", "common_goumai_main", new[] { "UI/Common" }); }
+        get { return new PackageDat("Common", "common_name_main", new[] { "UI/Common" }); }
     }
     
     /// <summary>
