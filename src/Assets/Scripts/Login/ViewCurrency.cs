@@ -27,6 +27,7 @@ public class ViewCurrency : con_common_money
     {
         AccountSystem.goldCoinListener.RemoveListener(OnCoinCallback);
         AccountSystem.diamondListener.RemoveListener(OnDiamondCallback);
+        base.Dispose();
     }
 
     private void OnCoinCallback()
