@@ -19,6 +19,7 @@ public class ViewExp : con_common_jingyan
     public override void Dispose()
     {
         AccountSystem.lvListener.RemoveListener(OnLvCallback);
+        base.Dispose();
     }
 
     private void OnLvCallback()
