@@ -68,6 +68,32 @@ public class TeachTests
         return string.Concat(System.Linq.Enumerable.Repeat("\ntap TeachManagerUI/Button\nwait 0.6", p_count));
     }
 
+    /// <summary> The tutorial's hiders' level walked from the nickname to the seekers' level (guide progress 2). </summary>
+    private static readonly string HIDERS_LEVEL = Taps(3) + "\ntap TeachManagerUI/Button\nwait 3" + Taps(8)
+        + "\nwait 1\ndrag GamingHider/game_main_right02/left_zhezhao 800 300 800 330\nwait 1" + Taps(2)
+        + "\nwait 1\nkey W down\nwait 1.6\nkey W up\nwait 0.5" + Taps(2) + "\nwait 16" + Taps(6)
+        + "\nwait 1\nkey W down\nwait 0.15\nkey W up\nwait 14.5" + Taps(4) + "\nwait 6" + Taps(3) + "\ntap TeachManagerUI/Button\nwait 3";
+
+    /// <summary> A player who left in the seekers' level comes back to its first step (23), as the walk reaches it. </summary>
+    [Fact]
+    public void ResumeInTheSeekersLevelStartsAtItsFirstStep()
+    {
+        GameServer.Server l_server = CoverTests.StartServer();
+        try
+        {
+            string l_data = HostRun.TempFolder();
+            HostRun.Run(HostRun.REGISTER + HIDERS_LEVEL, l_server.Host, l_data);
+            string l_second = HostRun.Run("wait 3\ntap UICover\nwait 0.3\ntap UILogin/common_0denglu_main1/common_button_12\nwait 9\nscreen", l_server.Host, l_data);
+            Assert.DoesNotContain("Exception", l_second);
+            Assert.Contains("创建房间地图：room_tutorial2", l_second);
+            Assert.Contains("GTextField font_talk \"现在你是寻找者，躲藏者就藏在这个房间里\"", LastScreen(l_second));
+        }
+        finally
+        {
+            l_server.Stop();
+        }
+    }
+
     /// <summary> The tutorial walked from a new account's nickname to its end: a swipe (step 7), walks into the light points
     /// (9 and 15 in the hiders' level, 26 in the seekers'), a strike on the box (31) and on the hider the arrow points at (36);
     /// back in the hall (the VS list the return opens closed) the start button (41) and the VS list's teach mark (42) join a normal game. </summary>
@@ -78,10 +104,7 @@ public class TeachTests
         try
         {
             string l_data = HostRun.TempFolder();
-            string l_output = HostRun.Run(HostRun.REGISTER + Taps(3) + "\ntap TeachManagerUI/Button\nwait 3" + Taps(8)
-                + "\nwait 1\ndrag GamingHider/game_main_right02/left_zhezhao 800 300 800 330\nwait 1" + Taps(2)
-                + "\nwait 1\nkey W down\nwait 1.6\nkey W up\nwait 0.5" + Taps(2) + "\nwait 16" + Taps(6)
-                + "\nwait 1\nkey W down\nwait 0.15\nkey W up\nwait 14.5" + Taps(4) + "\nwait 6" + Taps(3) + "\ntap TeachManagerUI/Button\nwait 3" + Taps(6)
+            string l_output = HostRun.Run(HostRun.REGISTER + HIDERS_LEVEL + Taps(6)
                 + "\nwait 1\nkey W down\nwait 2.4\nkey W up\nwait 0.5" + Taps(4)
                 + "\nwait 1\ndrag Stage 702 483\nwait 2" + Taps(8)
                 + "\nwait 1\ndrag Stage 406 477\nwait 4" + Taps(8)

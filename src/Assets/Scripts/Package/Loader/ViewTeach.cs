@@ -89,7 +89,7 @@ public class ViewTeach : BasePanelManager
                 Init_1();
                 break;
             case 2:
-                m_CurIndex = 23;
+                m_CurIndex = 22;
                 Init_2();
                 break;
             case 3:
@@ -141,6 +141,7 @@ public class ViewTeach : BasePanelManager
 
     private void StartPart()
     {
+        StopAllCoroutines();
         Invoke("BreakPart", 0.5f);
         SetVis(true);
         CDTime = false;
@@ -190,6 +191,11 @@ public class ViewTeach : BasePanelManager
         tips.Init(delegate ()
         {
             Singleton<ServerConnection>.Instance.SetGuideProgress(3);
+            CancelInvoke();
+            TriggerBoxEnable = false;
+            RoomManager.Instance.viewOfGameUI.attackClick.RemoveListener(OnAttack);
+            RoomManager.Instance.viewOfGameUI.attackClick.RemoveListener(OnAttack_1);
+            RoomManager.Instance.viewOfGameUI.rightJoystickMoveEnd.RemoveListener(OnOverCall_ButtonOver_SwipeGesture);
             m_CurIndex = 40;
             OnOverCall(m_CurIndex);
         });
