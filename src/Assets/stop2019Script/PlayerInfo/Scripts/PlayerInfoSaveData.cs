@@ -126,6 +126,7 @@ public class PlayerInfoSaveData : Singleton<PlayerInfoSaveData>
             Array.Resize(ref m_playerInfo, m_playerInfo.Length + 1);
             m_playerInfo[m_playerInfo.Length - 1] = new PlayerInfo();
             playerInfo = m_playerInfo[m_playerInfo.Length - 1];
+            GameDataManager.gameData.setDat.playerInfo = m_playerInfo;
             GameDataManager.GetInstance().Save();
         }
         return playerInfo;
