@@ -139,6 +139,7 @@ public class FriendTests
         Assert.Contains("GTextField font_num_01 \"1100\"", HostRun.Screen(l_out, 3));
         Assert.Contains("GTextField font_num \"x100\"", HostRun.Screen(l_out, 3));
         Assert.Contains("con_mail_main_1 MailPanel c1=2", HostRun.Screen(l_out, 3));
+        Assert.DoesNotContain("mail_button_0", HostRun.Screen(l_out, 3));
         Assert.Contains("main_button_09 button=up c1=0", HostRun.Screen(l_out, 4));
     }
 

@@ -114,6 +114,8 @@ public class MailPanel : BasePanelManager
         }
         else
         {
+            m_mail.m_list_hd.RemoveChildren();
+            m_allMailBtn.Clear();
             m_mail.m_c1.selectedIndex = 2;//无邮件
             m_mail.m_c2.selectedIndex = 1;
         }
