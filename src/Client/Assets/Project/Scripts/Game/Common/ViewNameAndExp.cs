@@ -16,6 +16,7 @@ public class ViewNameAndExp : torvatra.Common.con_common_hz_p
         AccountSystem.nickNameListener.RemoveListener(OnNickNameCallback);
         AccountSystem.lvListener.RemoveListener(OnLvCallback);
         AccountSystem.headIconListener.RemoveListener(OnHeadIconCallback);
+        base.Dispose();
     }
 
     // 昵称
