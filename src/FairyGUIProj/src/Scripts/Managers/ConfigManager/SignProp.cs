@@ -58,7 +58,7 @@ public class SignPropManager
         }
         else
         {
-            int t = int.Parse(time.ToLongTimeString().ToString().Split(':')[0]);
+            int t = time.Hour;
             if(t < ConfigManager.m_setManager.GetSetInfo().activity_update_time)
             {
                 return false;
