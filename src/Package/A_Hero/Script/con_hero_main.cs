@@ -209,7 +209,7 @@ namespace torvatra.A_Hero
 
     public class con_hero_drag : GComponent
     {
-        public const string URL = "ui://4892331okf8dq3a";
+        public const string URL = "ui://489231okf8dq3a";
 
         public static con_hero_drag CreateInstance()
         {
