@@ -315,6 +315,7 @@ public class RoomManager : MonoBehaviourBase
             if (!_playersPool.ContainsKey(_playersOfWaitSetAct[0].uid))
             {
                 //容错
+                _playersOfWaitSetAct.RemoveAt(0);
                 return;
             }
             _playersPool[_playersOfWaitSetAct[0].uid].SetAct(_playersOfWaitSetAct[0]);
@@ -343,7 +344,7 @@ public class RoomManager : MonoBehaviourBase
                 selectModelTimes++;
 
             }
-            _playersPool[_playersOfChangeModel[0].uid].SetAct(_playersOfChangeModel[0],false);
+            if (_playersPool.ContainsKey(_playersOfChangeModel[0].uid)) _playersPool[_playersOfChangeModel[0].uid].SetAct(_playersOfChangeModel[0],false);
             _playersOfChangeModel.RemoveAt(0);
         }else if (_playersOfWaitDestroy.Count > 0)
         {
@@ -435,7 +436,7 @@ public class RoomManager : MonoBehaviourBase
             boss.SetHP(p_hp);
             return;
         }
-        else if (p_uid == LoginManager.Uid)
+        else if (p_uid == LoginManager.Uid && _playersPool.ContainsKey(p_uid))
         {
 
             if (_playersPool[p_uid].hp > p_hp)
@@ -497,15 +498,15 @@ public class RoomManager : MonoBehaviourBase
                 }
                 else if (RoomDatRecorder.Instance.gameModel == GameModel.Team)
                 {
-                    RoomPrompt.Instance.AddPrompt(1, "tip_29", string.Format(ConfigManager.wordStock.GetString("tip_59"), _playersPool[p_sourceid].uname));
+                    RoomPrompt.Instance.AddPrompt(1, "tip_29", string.Format(ConfigManager.wordStock.GetString("tip_59"), PlayerName(p_sourceid)));
                 }
                 else if (RoomDatRecorder.Instance.gameModel == GameModel.Zombie)
                 {                    
-                    RoomPrompt.Instance.AddPrompt(1, "tip_29", string.Format(ConfigManager.wordStock.GetString("tip_38"), _playersPool[p_sourceid].uname));
+                    RoomPrompt.Instance.AddPrompt(1, "tip_29", string.Format(ConfigManager.wordStock.GetString("tip_38"), PlayerName(p_sourceid)));
                 }
                 else
                 {
-                    RoomPrompt.Instance.AddPrompt(1, "tip_29", string.Format(ConfigManager.wordStock.GetString("tip_29"), _playersPool[p_sourceid].uname));
+                    RoomPrompt.Instance.AddPrompt(1, "tip_29", string.Format(ConfigManager.wordStock.GetString("tip_29"), PlayerName(p_sourceid)));
                 }
             }
             else if (mainPlayerState == enInGamePlayerState.find)
@@ -534,7 +535,7 @@ public class RoomManager : MonoBehaviourBase
             if(RoomDatRecorder.Instance.gameModel == GameModel.Zombie)
             {
                 RoomPrompt.Instance.AddPrompt(1, "tip_27",
-                string.Format(ConfigManager.wordStock.GetString("tip_37"), _playersPool[p_sourceid].uname, _playersPool[p_targetid].uname));
+                string.Format(ConfigManager.wordStock.GetString("tip_37"), PlayerName(p_sourceid), _playersPool[p_targetid].uname));
             }else if(RoomDatRecorder.Instance.gameModel == GameModel.Boss && p_targetid > 0)
             {
                 RoomPrompt.Instance.AddPrompt(1, "tip_27",
@@ -543,7 +544,7 @@ string.Format(ConfigManager.wordStock.GetString("tip_46"), _playersPool[p_target
             else
             {
                 RoomPrompt.Instance.AddPrompt(1, "tip_27",
-                string.Format(ConfigManager.wordStock.GetString("tip_27"), _playersPool[p_sourceid].uname, _playersPool[p_targetid].uname));
+                string.Format(ConfigManager.wordStock.GetString("tip_27"), PlayerName(p_sourceid), _playersPool[p_targetid].uname));
             }
             
         }
@@ -570,6 +571,11 @@ string.Format(ConfigManager.wordStock.GetString("tip_46"), _playersPool[p_target
         boss = Boss.Create();
     }
 
+    private string PlayerName(long p_uid)
+    {
+        return _playersPool.ContainsKey(p_uid) ? _playersPool[p_uid].uname : string.Empty;
+    }
+
     public void CreateItem(InGameItem p_item)
     {
         if (_allItems.ContainsKey(p_item.id)) return;
@@ -594,7 +600,7 @@ string.Format(ConfigManager.wordStock.GetString("tip_46"), _playersPool[p_target
     /// <param name="p_item"></param>
     public void GetItem(InGameItem p_item)
     {
-        if (p_item.uid == LoginManager.Uid && _allItems[p_item.id].itemConfig.tools_use == 1)
+        if (p_item.uid == LoginManager.Uid && _allItems.ContainsKey(p_item.id) && _allItems[p_item.id].itemConfig.tools_use == 1)
         {
             hadItem = _allItems[p_item.id];
             hadItemHp = _allItems[p_item.id].itemConfig.tools_num;
