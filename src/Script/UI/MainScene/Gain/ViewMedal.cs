@@ -20,6 +20,7 @@ public class ViewMedal : con_common_medal
     public override void Dispose()
     {
         AccountSystem.medalListener.RemoveListener(OnMedalCallback);
+        base.Dispose();
     }
 
     void OnMedalCallback()
