@@ -56,6 +56,15 @@ public class TORVATRAJoystickModule : EventDispatcher
     }
 
     /// <summary>
+    /// 移除停止移动委托
+    /// </summary>
+    /// <param name="p_action"></param>
+    public void RemoveEndEvent(Action p_action)
+    {
+        _onEnd -= p_action;
+    }
+
+    /// <summary>
     /// 触发移动委托
     /// </summary>
     public void SendMoveEvent(Vector3 p_dirction)

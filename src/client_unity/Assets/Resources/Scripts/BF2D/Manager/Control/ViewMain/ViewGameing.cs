@@ -247,8 +247,8 @@ public class ViewGameing : BasePanelManager
         _swipeGesture.onEnd.Remove(OnSwipeEnd);
         _swipeGesture.Enable(false);
 
-        _joystickMove.AddMoveEvent(BtMoveJoystickMove);
-        _joystickMove.AddEndEvent(BtMoveJoystickEnd);
+        _joystickMove.RemoveMoveEvent(BtMoveJoystickMove);
+        _joystickMove.RemoveEndEvent(BtMoveJoystickEnd);
         Singleton<ServerConnection>.Instance.RemoveRoomTimeEvent(TimeChange);
 
         RoomManager.numberOfHiderListener.RemoveListener(PlayerCountUpdate);
