@@ -52,9 +52,10 @@ public class RemoteHideState : CharacterState
     public override void Refresh(GamePlayer p_player)
     {
         var mr = p_player.model.GetComponentInChildren<MeshRenderer>(true);
-        Vector3 mesh_size = mr.bounds.size;
+        Bounds mesh_bounds = mr != null ? mr.bounds : new Bounds(p_player.model.transform.position, Vector3.zero);
+        Vector3 mesh_size = mesh_bounds.size;
         mesh_size = Quaternion.AngleAxis(_transform.eulerAngles.y, Vector3.down) * mesh_size;
-        Vector3 mesh_center = mr.bounds.center;
+        Vector3 mesh_center = mesh_bounds.center;
         mesh_center = new Vector3(mesh_center.x, mesh_center.y - p_player.mTransform.position.y, mesh_center.z);
 
         Debug.Log("MeshSize:" + mesh_size);
