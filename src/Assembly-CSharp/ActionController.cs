@@ -14,14 +14,14 @@ public class ActionController
 		_animator=p_animator;
 		for(int i=0;i<_animator.runtimeAnimatorController.animationClips.Length;i++)
 		{
-			if(_animator.runtimeAnimatorController.animationClips[i].events.Length>0)
-			{
-				continue;
-			}
 			if(_animator.runtimeAnimatorController.animationClips[i].name=="Atk1"||_animator.runtimeAnimatorController.animationClips[i].name=="Atk2")
 			{
 				_atkLength=_animator.runtimeAnimatorController.animationClips[i].length;
                 ActionCallback.Create(_animator.gameObject).AddAtkEnd(AtkEnd);
+				if(_animator.runtimeAnimatorController.animationClips[i].events.Length>0)
+				{
+					continue;
+				}
 				AnimationEvent animationEvent=new AnimationEvent();
 				animationEvent.time=_animator.runtimeAnimatorController.animationClips[i].length;
 				animationEvent.functionName=ActionCallback.atkEndFunction;

@@ -96,11 +96,11 @@ public class CameraCreater
         _mainCamera.cullingMask |= (1 << 12);
 		if(p_teamId==0)
 		{
-			_mainCamera.cullingMask |=(1 << 13);
+			_mainCamera.cullingMask |=(1 << 14);
 		}
 		else if(p_teamId==1)
 		{
-			_mainCamera.cullingMask |=(1 << 14);
+			_mainCamera.cullingMask |=(1 << 13);
 		}
     }
      

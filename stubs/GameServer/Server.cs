@@ -1,11 +1,14 @@
 // Stand-in for the game's servers on 127.0.0.1: the login server (HTTP: data files, register, login, server address) and the game server (TCP frames).
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.Json.Nodes;
 using System.Threading;
+using System.Web;
 
 namespace GameServer
 {
@@ -108,6 +111,9 @@ namespace GameServer
         {
             string path = context.Request.Url.AbsolutePath;
             Func<string, string> query = key => context.Request.QueryString[key] ?? string.Empty;
+            // a login's name and password come in a POST body, not in the address
+            NameValueCollection form = HttpUtility.ParseQueryString(new StreamReader(context.Request.InputStream).ReadToEnd());
+            Func<string, string> field = key => form[key] ?? string.Empty;
             byte[] body;
             int status = 200;
             if (!DataFiles.TryServe(path, out body))
@@ -119,10 +125,10 @@ namespace GameServer
                         text = "127.0.0.1:" + TcpPort;
                         break;
                     case "/hideseek/Regist.php":
-                        text = _game.Register(query("uname"), query("password")).ToJsonString();
+                        text = _game.Register(field("uname"), field("password")).ToJsonString();
                         break;
                     case "/hideseek/Login.php":
-                        text = _game.Login(query("uname"), query("password")).ToJsonString();
+                        text = _game.Login(field("uname"), field("password")).ToJsonString();
                         break;
                     case "/hideseek/ExchangeUID.php":
                         text = _game.Exchange(query("uid")).ToJsonString();

@@ -195,4 +195,22 @@ public class RoomPlayTests
         Assert.Contains("GamingOnlooker", l_screen);
         Assert.Contains("UILOSS", l_screen);
     }
+
+    [Fact]
+    public void TeamHiderSeesTheNamesItsCameraHidFirst()
+    {
+        new UnityEngine.GameObject().AddComponent<RoomManager>();
+        UnityEngine.Transform l_parent = new UnityEngine.GameObject().transform;
+        CameraCreater l_camera = new CameraCreater();
+        l_camera.Create(l_parent);
+        UnityEngine.Camera l_main = l_parent.GetChild(0).GetComponent<UnityEngine.Camera>();
+        int l_mask = l_main.cullingMask;
+        // a hider of either team, as the room sets it: the names hidden, then shown again
+        for (int l_team = 0; l_team < 2; l_team++)
+        {
+            l_camera.IgnoreHiderName(l_team);
+            l_camera.DisplayHiderName(l_team);
+            Assert.Equal(l_mask, l_main.cullingMask);
+        }
+    }
 }

@@ -1,4 +1,4 @@
-// Stands in for UnityEngine's services: Time, Debug, PlayerPrefs, Application, Resources, WWW, Input, Screen (Physics: Physics.cs), Android classes, attributes.
+// Stands in for UnityEngine's services: Time, Debug, PlayerPrefs, Application, Resources, WWW, WWWForm, Input, Screen (Physics: Physics.cs), Android classes, attributes.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -237,6 +237,14 @@ namespace UnityEngine
         }
     }
 
+    // fields sent url-encoded in a POST body
+    public class WWWForm
+    {
+        internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+
+        public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
+    }
+
     public class WWW : IDisposable
     {
         static readonly HttpClient client = new HttpClient();
@@ -244,14 +252,18 @@ namespace UnityEngine
         string failure;
         byte[] data = new byte[0];
 
-        public WWW(string url)
+        public WWW(string url) : this(url, null)
+        {
+        }
+
+        public WWW(string url, WWWForm form)
         {
             this.url = url;
             Task.Run(async () =>
             {
                 try
                 {
-                    using (HttpResponseMessage r = await client.GetAsync(url))
+                    using (HttpResponseMessage r = await (form == null ? client.GetAsync(url) : client.PostAsync(url, new FormUrlEncodedContent(form.fields))))
                     {
                         data = await r.Content.ReadAsByteArrayAsync();
                         if (!r.IsSuccessStatusCode)

@@ -67,8 +67,10 @@ public class LoginManager
         _exchange = false;
         _name = p_name;
         _password = p_password;
-        HttpConnection.Instance.Connect("http://" + NetProtocols.HOST + "/hideseek/" + p_page + "?uname=" + Uri.EscapeDataString(p_name)
-                                        + "&password=" + Uri.EscapeDataString(p_password), LoginCallback);
+        WWWForm l_form = new WWWForm();
+        l_form.AddField("uname", p_name);
+        l_form.AddField("password", p_password);
+        HttpConnection.Instance.Connect("http://" + NetProtocols.HOST + "/hideseek/" + p_page, LoginCallback, l_form);
     }
 
     private void LoginCallback(WWW p_www)
