@@ -60,8 +60,8 @@ public class HostRun : IDisposable
         }
     }
 
-    /// <summary> Commands that register an account from the cover and give it a nickname. </summary>
-    public const string REGISTER = "wait 3\ntap UICover\nwait 0.3\ntap UILogin/common_0denglu_main1/common_button_13\nwait 0.3\n"
+    /// <summary> Commands that register an account from the cover (once it has downloaded its tables and maps) and give it a nickname. </summary>
+    public const string REGISTER = "wait 5\ntap UICover\nwait 0.3\ntap UILogin/common_0denglu_main1/common_button_13\nwait 0.3\n"
         + "type UIRegister/common_0zhuce_main1/font_zhanghao2 alice\ntype UIRegister/common_0zhuce_main1/font_mima2 secret\n"
         + "tap UIRegister/common_0zhuce_main1/common_button_14\nwait 2\n"
         + "type CreateNickName/common_name_main1/font_name Bobby\ntap CreateNickName/common_name_main1/common_button_01\nwait 1";
